@@ -1,0 +1,548 @@
+#region
+
+using System;
+using System.ComponentModel;
+using System.Drawing;
+using System.Windows.Forms;
+
+#endregion
+
+namespace AzureExplorer
+{
+    public class Statusmonitor : UserControl
+    {
+        private IContainer components;
+        private ImageList imageList1;
+        private ListViewEx lstStatastics;
+        private ColumnHeader chId;
+        private ColumnHeader chOperation;
+        private ColumnHeader chSource;
+        private ColumnHeader chDestination;
+        private ColumnHeader chProgress;
+        private ColumnHeader chStatus;
+        private ColumnHeader chAction;
+        private ColumnHeader chTotalSize;
+
+        #region Public Events and Delegate
+
+        public delegate void CancelDelegate(string Id);
+
+        private CancelDelegate ce;
+
+        /// <summary>
+        /// Subscribers are added without a lock: the loop retries Combine until CompareExchange
+        /// swaps in the new list against the same instance that was read, so two threads
+        /// subscribing at once cannot lose each other's handler.
+        /// </summary>
+        public event CancelDelegate OperationCancelled
+        {
+            add
+            {
+                var cevCopy = ce;
+                CancelDelegate ceTemp;
+                do
+                {
+                    ceTemp = cevCopy;
+                    var ceNew = (CancelDelegate) Delegate.Combine(ceTemp, value);
+                    cevCopy = System.Threading.Interlocked.CompareExchange(ref ce, ceNew, ceTemp);
+                } while ((object) cevCopy != (object) ceTemp);
+            }
+            // Same retry loop as add, so a concurrent add or remove is never overwritten.
+            remove
+            {
+                var cevCopy = ce;
+                CancelDelegate ceTemp;
+                do
+                {
+                    ceTemp = cevCopy;
+                    var ceNew = (CancelDelegate) Delegate.Remove(ceTemp, value);
+                    cevCopy = System.Threading.Interlocked.CompareExchange(ref ce, ceNew, ceTemp);
+                } while ((object) cevCopy != (object) ceTemp);
+            }
+        }
+
+        public delegate void cntStatusDelegate(Operation operation, int IncrementBy);
+
+        private cntStatusDelegate cf;
+
+        /// <summary>
+        /// Raised once with an increment of 1 when a row reaches a final status, passing which kind
+        /// of operation finished.
+        /// </summary>
+        public event cntStatusDelegate StatusCount
+        {
+            add
+            {
+                var cfvCopy = cf;
+                cntStatusDelegate cfTemp;
+                do
+                {
+                    cfTemp = cfvCopy;
+                    var cfNew = (cntStatusDelegate) Delegate.Combine(cfTemp, value);
+                    cfvCopy = System.Threading.Interlocked.CompareExchange(ref cf, cfNew, cfTemp);
+                } while ((object) cfvCopy != (object) cfTemp);
+            }
+            remove
+            {
+                var cfvCopy = cf;
+                cntStatusDelegate cfTemp;
+                do
+                {
+                    cfTemp = cfvCopy;
+                    var cfNew = (cntStatusDelegate) Delegate.Remove(cfTemp, value);
+                    cfvCopy = System.Threading.Interlocked.CompareExchange(ref cf, cfNew, cfTemp);
+                } while ((object) cfvCopy != (object) cfTemp);
+            }
+        }
+
+        #endregion
+
+        #region Public Methods
+
+        /// <summary>
+        /// Clear the all items under the control 
+        /// </summary>
+        public void Clear()
+        {
+            try
+            {
+                // Items may only be touched on the thread that owns the list, so the clear is
+                // marshalled there with Invoke.
+                MethodInvoker CrosssThreadSafeMethod = delegate { lstStatastics.Items.Clear(); };
+
+                lstStatastics.Invoke(CrosssThreadSafeMethod);
+            }
+            catch (Exception ex)
+            {
+                CloudHelper.ErrorHandler.HandleException(ex, new System.Diagnostics.StackTrace().GetFrame(0).
+                                                                 GetMethod().Name);
+                MessageBox.Show(ex.Message);
+            }
+        }
+
+        /// <summary>
+        /// Places a progress bar over one cell of a row. The bar is 20 pixels narrower than the
+        /// column and shifted 10 right, leaving a margin on each side. For column 6 the preceding
+        /// widths add up to 22+96+381+337+116+108 = 1060, so the bar starts 1070 pixels right of
+        /// the row's left edge and is 107-20 = 87 wide.
+        /// </summary>
+        public void ListView_AddProgressBar(ListView pListView, int ItemIndex, int ColumnIndex, long minvalue,
+                                            long maxvalue, bool reverse)
+        {
+            try
+            {
+                Rectangle rectangle = new Rectangle();
+                ProgressBar teprogressbar = new ProgressBar();
+                rectangle = pListView.Items[ItemIndex].Bounds;
+                rectangle.Width = pListView.Columns[ColumnIndex].Width - 20;
+                if (ColumnIndex > 0)
+                {
+                    int columnIndex;
+                    for (columnIndex = ColumnIndex - 1; columnIndex >= 0; columnIndex--)
+                        rectangle.X = rectangle.X + pListView.Columns[columnIndex].Width;
+                }
+                teprogressbar.Style = ProgressBarStyle.Continuous;
+                teprogressbar.Parent = pListView;
+                teprogressbar.SetBounds(rectangle.X + 10, rectangle.Y, rectangle.Width, rectangle.Height - 2);
+                teprogressbar.Visible = true;
+                // Both bounds must fit in an Int32. A larger size makes Convert throw, and the
+                // catch below logs it with no bar added.
+                teprogressbar.Minimum = Convert.ToInt32(minvalue);
+                teprogressbar.Maximum = Convert.ToInt32(maxvalue);
+                this.lstStatastics.AddEmbeddedControl(teprogressbar, ColumnIndex, ItemIndex);
+            }
+            catch (Exception ex)
+            {
+                CloudHelper.ErrorHandler.HandleException(ex, new System.Diagnostics.StackTrace().GetFrame(0).
+                                                                 GetMethod().Name);
+            }
+        }
+
+        /// <summary>
+        /// Add new transactions or update the existing ones
+        /// </summary>
+        /// <param name="Id"></param>
+        /// <param name="Operation"></param>
+        /// <param name="From"></param>
+        /// <param name="To"></param>
+        /// <param name="totalsize"></param>
+        /// <param name="uploadedsize"></param>
+        /// <param name="Status"></param>
+        public void UpdateStatus(int Id, string Operation, string From, string To, long totalsize, long uploadedsize,
+                                 string Status)
+        {
+            try
+            {
+                ListViewItem __LI = null;
+                if (Id != -1)
+                    lstStatastics.Invoke(new MethodInvoker(delegate { __LI = TaskPresent(Id); }));
+
+                if (__LI == null)
+                {
+                    lstStatastics.Invoke(new MethodInvoker(delegate
+                                                 {
+                                                     // The columns are Id, operation, source,
+                                                     // destination, done size, total size, status (where
+                                                     // the bar sits) and action. The padded "  Cancel "
+                                                     // text is matched after trimming by the mouse
+                                                     // handlers. Sizes use "0,0", so 1234567 shows as
+                                                     // "1,234,567" with the current culture's separator,
+                                                     // and 5 shows as "05".
+                                                     ListViewItem _objItem =
+                                                        new ListViewItem(new[]
+                                                                             {
+                                                                           Id.ToString(),
+                                                                             Operation,
+                                                                             System.Web.HttpUtility.UrlDecode(
+                                                                                 From),
+                                                                             System.Web.HttpUtility.UrlDecode(To),
+                                                                                 string.Format("{0:0,0}",uploadedsize),
+                                                                                 string.Format("{0:0,0}",totalsize),
+                                                                           "",
+                                                                             "  Cancel "
+                                                                         });
+                                                     // The icon indexes match the image list order:
+                                                     // upload, download, delete. Any other operation gets
+                                                     // no icon.
+                                                     if (Operation.Trim().ToLower().Equals("upload"))
+                                                         _objItem.ImageIndex = 0;
+                                                     else if (Operation.Trim().ToLower().Equals("download"))
+                                                         _objItem.ImageIndex = 1;
+                                                     else if (Operation.Trim().ToLower().Equals("delete"))
+                                                         _objItem.ImageIndex = 2;
+
+                                                     // New rows go on top, so the index passed on is
+                                                     // always 0.
+                                                     ListViewItem _LI =
+                                                         lstStatastics.Items.Insert(0, _objItem);
+                                                     //for progressbar
+                                                     ListView_AddProgressBar(lstStatastics,
+                                                                             lstStatastics.Items.IndexOf(
+                                                                                 _LI), 6,
+                                                                             uploadedsize, totalsize,
+                                                                             (Operation == "Download"));
+                                                 }));
+                }
+                else
+                {
+                    lstStatastics.Invoke(new MethodInvoker(delegate
+                                                 {
+                                                     try
+                                                     {
+                                                         __LI.SubItems[4].Text =
+                                                            string.Format("{0:0,0}", uploadedsize);
+                                                         __LI.SubItems[5].Text =
+                                                             string.Format("{0:0,0}",totalsize);
+                                                         ProgressBar selectedprogressbar =
+                                                             lstStatastics.GetEmbeddedControl(__LI) as
+                                                             ProgressBar;
+                                                         //progressbar
+                                                         selectedprogressbar.Value =
+                                                             Convert.ToInt32(uploadedsize);
+                                                         // Only these three statuses end a row. Any other
+                                                         // status text leaves the bar and the Cancel link in
+                                                         // place.
+                                                         if (Status == "Cancelled" || Status == "Complete" ||
+                                                             Status == "Deleted")
+                                                         {
+                                                             if (Operation.Trim().ToLower().Equals("upload"))
+                                                                 cf(AzureExplorer.Operation.Upload, 1);
+                                                             else if (
+                                                                 Operation.Trim().ToLower().Equals("download"))
+                                                                 cf(AzureExplorer.Operation.Download, 1);
+                                                             else if (
+                                                                 Operation.Trim().ToLower().Equals("delete"))
+                                                                 cf(AzureExplorer.Operation.Deleted, 1);
+
+                                                             // Marking the row -1 hides it from TaskPresent and
+                                                             // makes it eligible for OperationItemClear. Blanking
+                                                             // the action cell stops the Cancel click and hover.
+                                                             __LI.SubItems[0].Text = (-1).ToString();
+                                                             __LI.SubItems[6].Text = Status;
+                                                             __LI.SubItems[7].Text = "";
+                                                             //remove progressbar
+                                                             lstStatastics.RemoveEmbeddedControl(
+                                                                 selectedprogressbar);
+                                                         }
+                                                     }
+                                                     catch (Exception)
+                                                     {
+                                                     }
+                                                 }));
+                }
+            }
+            catch (Exception ex)
+            {
+                CloudHelper.ErrorHandler.HandleException(ex, new System.Diagnostics.StackTrace().GetFrame(0).
+                                                                 GetMethod().Name);
+                MessageBox.Show(ex.Message);
+            }
+        }
+
+        #endregion
+
+        #region Private Method
+
+        /// <summary>
+        /// Must run on the UI thread. It returns the first row whose Id matches and is not "-1", or
+        /// null. If scanning fails, the application exits.
+        /// </summary>
+        private ListViewItem TaskPresent(int Id)
+        {
+            try
+            {
+                int _cTemp = 0;
+                foreach (ListViewItem _objItem in lstStatastics.Items)
+                {
+                    if (_objItem.SubItems[0].Text == (Id.ToString()) && _objItem.SubItems[0].Text != "-1")
+                        return _objItem;
+                    _cTemp++;
+                }
+            }
+            catch (Exception ex)
+            {
+                CloudHelper.ErrorHandler.HandleException(ex, new System.Diagnostics.StackTrace().GetFrame(0).
+                                                                 GetMethod().Name);
+                MessageBox.Show(ex.Message);
+                Application.Exit();
+            }
+            return null;
+        }
+
+        #endregion
+
+        private long m_totalsize = 0;
+
+        public long Filesize
+        {
+            set
+            {
+                m_totalsize = value;
+            }
+        }
+
+        private long m_UploadedFilesize = 0;
+
+        public long UploadedFilesize
+        {
+            set
+            {
+                m_UploadedFilesize = value;
+            }
+        }
+
+        #region private Metho
+
+        public Statusmonitor()
+        {
+            InitializeComponent();
+        }
+
+        private void lstStat_MouseDown(object sender, MouseEventArgs e)
+        {
+            try
+            {
+                ListViewHitTestInfo objLVI;
+                objLVI = lstStatastics.HitTest(e.Location);
+                // Trimmed because the cell text is padded. Column 0 text, the Id, is what
+                // subscribers receive.
+                if (objLVI.SubItem.Text.Trim() == "Cancel")
+                {
+                    ce(objLVI.Item.Text);
+                }
+            }
+            catch (Exception)
+            {
+            }
+        }
+
+        /// <summary>
+        /// Raises the cancel event once per row with its Id text, whatever the row's status.
+        /// </summary>
+        public void OperationCancelledAll()
+        {
+            try
+            {
+                foreach (ListViewItem _objItem in lstStatastics.Items)
+                {
+                    ce(_objItem.Text);
+                }
+            }
+            catch (Exception ex)
+            {
+                CloudHelper.ErrorHandler.HandleException(ex, new System.Diagnostics.StackTrace().GetFrame(0).
+                                                                 GetMethod().Name);
+                MessageBox.Show(ex.Message);
+            }
+        }
+
+        public void OperationItemClear()
+        {
+            foreach (ListViewItem _objItem in lstStatastics.Items)
+            {
+                // Only rows already ended by UpdateStatus carry "-1". Running transfers stay.
+                if (_objItem.SubItems[0].Text == "-1")
+                {
+                    lstStatastics.Items.Remove(_objItem);
+                }
+            }
+        }
+
+        #endregion
+
+        /// <summary>
+        /// Column 0 cannot be resized, and every other column snaps back to its current width.
+        /// Progress bars are positioned from column widths at insertion, so fixed widths keep them
+        /// over the status cell.
+        /// </summary>
+        private void lstStatastics_ColumnWidthChanging(object sender, ColumnWidthChangingEventArgs e)
+        {
+            if (e.ColumnIndex == 0)
+                e.Cancel = true;
+            e.NewWidth = lstStatastics.Columns[e.ColumnIndex].Width;
+        }
+
+        /// <summary>
+        /// The hand cursor marks only cells whose trimmed text is Cancel, the same test the click
+        /// handler uses.
+        /// </summary>
+        private void lstStatastics_MouseMove(object sender, MouseEventArgs e)
+        {
+            ListView lvw = (ListView)sender;
+                    ListViewHitTestInfo info = lvw.HitTest(e.X, e.Y);
+                    if ((info.Item != null) && (info.Item.GetSubItemAt(e.X, e.Y).Text.Trim() == "Cancel"))
+                        this.Cursor = Cursors.Hand;
+                    else
+                        this.Cursor = Cursors.Default;
+        }
+
+        #region Component Designer generated code
+
+        protected override void Dispose(bool disposing)
+        {
+            if (disposing && (components != null))
+            {
+                components.Dispose();
+            }
+            base.Dispose(disposing);
+        }
+
+        private void InitializeComponent()
+        {
+            this.components = new Container();
+            ComponentResourceManager resources = new ComponentResourceManager(typeof(Statusmonitor));
+            this.imageList1 = new ImageList(this.components);
+            this.lstStatastics = new ListViewEx();
+            this.chId = new ColumnHeader();
+            this.chOperation = new ColumnHeader();
+            this.chSource = new ColumnHeader();
+            this.chDestination = new ColumnHeader();
+            this.chProgress = new ColumnHeader();
+            this.chTotalSize = new ColumnHeader();
+            this.chStatus = new ColumnHeader();
+            this.chAction = new ColumnHeader();
+            this.SuspendLayout();
+            // 
+            // imageList1
+            // 
+            this.imageList1.ImageStream = ((ImageListStreamer)(resources.GetObject("imageList1.ImageStream")));
+            this.imageList1.TransparentColor = Color.Transparent;
+            this.imageList1.Images.SetKeyName(0, "upload-arrow.png");
+            this.imageList1.Images.SetKeyName(1, "download-arrow.png");
+            this.imageList1.Images.SetKeyName(2, "DeleteRed.png");
+            // 
+            // lstStatastics
+            // 
+            this.lstStatastics.BackColor = SystemColors.Window;
+            this.lstStatastics.BackgroundImageTiled = true;
+            this.lstStatastics.Columns.AddRange(new ColumnHeader[]
+                                                    {
+                                                        this.chId,
+                                                        this.chOperation,
+                                                        this.chSource,
+                                                        this.chDestination,
+                                                        this.chProgress,
+                                                        this.chTotalSize,
+                                                        this.chStatus,
+                                                        this.chAction
+                                                    });
+            this.lstStatastics.Dock = DockStyle.Fill;
+            this.lstStatastics.Font = new Font("Calibri", 9F, FontStyle.Regular, GraphicsUnit.Point, ((byte)(0)));
+            this.lstStatastics.FullRowSelect = true;
+            this.lstStatastics.GridLines = true;
+            this.lstStatastics.HeaderStyle = ColumnHeaderStyle.Nonclickable;
+            this.lstStatastics.HideSelection = false;
+            this.lstStatastics.HoverSelection = true;
+            this.lstStatastics.LargeImageList = this.imageList1;
+            this.lstStatastics.Location = new Point(0, 0);
+            this.lstStatastics.Name = "lstStatastics";
+            this.lstStatastics.Size = new Size(1167, 141);
+            this.lstStatastics.SmallImageList = this.imageList1;
+            this.lstStatastics.TabIndex = 0;
+            this.lstStatastics.UseCompatibleStateImageBehavior = false;
+            this.lstStatastics.View = View.Details;
+            this.lstStatastics.ColumnWidthChanging += new ColumnWidthChangingEventHandler(this.lstStatastics_ColumnWidthChanging);
+            this.lstStatastics.MouseDown += new MouseEventHandler(this.lstStat_MouseDown);
+            this.lstStatastics.MouseMove += new MouseEventHandler(this.lstStatastics_MouseMove);
+            // 
+            // chId
+            // 
+            this.chId.Text = "";
+            this.chId.Width = 22;
+            // 
+            // chOperation
+            // 
+            this.chOperation.Text = "Operation";
+            this.chOperation.TextAlign = HorizontalAlignment.Center;
+            this.chOperation.Width = 96;
+            // 
+            // chSource
+            // 
+            this.chSource.Text = "Source";
+            this.chSource.Width = 381;
+            // 
+            // chDestination
+            // 
+            this.chDestination.Text = "Destination";
+            this.chDestination.Width = 337;
+            // 
+            // chProgress
+            // 
+            this.chProgress.Text = "Size (KB)";
+            this.chProgress.TextAlign = HorizontalAlignment.Center;
+            this.chProgress.Width = 116;
+            // 
+            // chTotalSize
+            // 
+            this.chTotalSize.Text = "FileSize (KB)";
+            this.chTotalSize.TextAlign = HorizontalAlignment.Center;
+            this.chTotalSize.Width = 108;
+            // 
+            // chStatus
+            // 
+            this.chStatus.Text = "Status";
+            this.chStatus.TextAlign = HorizontalAlignment.Center;
+            this.chStatus.Width = 107;
+            // 
+            // chAction
+            // 
+            this.chAction.Text = "Action";
+            this.chAction.TextAlign = HorizontalAlignment.Center;
+            this.chAction.Width = 87;
+            // 
+            // Statusmonitor
+            // 
+            this.AutoScaleDimensions = new SizeF(6F, 13F);
+            this.AutoScaleMode = AutoScaleMode.Font;
+            this.BackColor = Color.White;
+            this.BackgroundImage = global::AzureExplorer.Properties.Resources._31;
+            this.BackgroundImageLayout = ImageLayout.Stretch;
+            this.Controls.Add(this.lstStatastics);
+            this.Name = "Statusmonitor";
+            this.Size = new Size(1167, 141);
+            this.ResumeLayout(false);
+        }
+
+        #endregion
+    }
+}
