@@ -50,8 +50,8 @@ namespace AzureExplorer
                         itemName = blob.Uri.Segments[blob.Uri.Segments.Length - 1].ToString();
                         string fileType = itemName.Substring(itemName.LastIndexOf(".") + 1, itemName.Length - itemName.LastIndexOf(".") - 1);
                         string url = blob.Uri.ToString();
-                        AddItemToCloudList(lstCloud, itemName, blob.Attributes.Properties.Length.ToString(), blob.Attributes.Properties.LastModifiedUtc.ToString(),
-                            blob.Attributes.Properties.ContentType == null ? "" : blob.Attributes.Properties.ContentType.ToString(), "", "CloudBlockBlob", url);
+                        lstCloud.Invoke(new MethodInvoker(new ListItemRenderer { owner = this, lst = lstCloud, name = itemName, size = blob.Attributes.Properties.Length.ToString(), date = blob.Attributes.Properties.LastModifiedUtc.ToString(),
+                            filetype = blob.Attributes.Properties.ContentType == null ? "" : blob.Attributes.Properties.ContentType.ToString(), itemType = "CloudBlockBlob", url = url }.Render));
                     }
                     else if (blobitem.GetType().Name == "CloudBlobDirectory")
                     {
@@ -59,7 +59,7 @@ namespace AzureExplorer
                         itemName = blob.Uri.Segments[blob.Uri.Segments.Length - 1].ToString();
                         string url = blob.Uri.ToString();
                         // The trailing slash is removed so folder rows show only the name.
-                        AddItemToCloudList(lstCloud, itemName.Replace("/", ""), "", "", "Folder", "", "CloudBlobDirectory", url);
+                        lstCloud.Invoke(new MethodInvoker(new ListItemRenderer { owner = this, lst = lstCloud, name = itemName.Replace("/", ""), size = "", date = "", filetype = "Folder", itemType = "CloudBlobDirectory", url = url }.Render));
                     }
                     else if (blobitem.GetType().Name == "CloudBlob")
                     {
@@ -67,8 +67,8 @@ namespace AzureExplorer
                         itemName = blob.Uri.Segments[blob.Uri.Segments.Length - 1].ToString();
                         string fileType = itemName.Substring(itemName.LastIndexOf(".") + 1, itemName.Length - itemName.LastIndexOf(".") - 1);
                         string url = blob.Uri.ToString();
-                        AddItemToCloudList(lstCloud, itemName, blob.Attributes.Properties.Length.ToString(), blob.Attributes.Properties.LastModifiedUtc.ToString(),
-                            blob.Attributes.Properties.ContentType.ToString(), "", "CloudBlob", url);
+                        lstCloud.Invoke(new MethodInvoker(new ListItemRenderer { owner = this, lst = lstCloud, name = itemName, size = blob.Attributes.Properties.Length.ToString(), date = blob.Attributes.Properties.LastModifiedUtc.ToString(),
+                            filetype = blob.Attributes.Properties.ContentType.ToString(), itemType = "CloudBlob", url = url }.Render));
                     }
 
                 }

@@ -14,7 +14,6 @@ using System.Diagnostics;
 using System.Drawing.Drawing2D;
 using System.Reflection;
 using System.Threading;
-using Microsoft.VisualBasic.PowerPacks;
 using CloudHelper;
 using CloudHelper.Azure;
 using AzureExplorer.Properties;

@@ -8,7 +8,6 @@ using System.Deployment.Application;
 
 using Microsoft.WindowsAzure;
 using Microsoft.WindowsAzure.StorageClient;
-using VirtualFolder;
 using System.Runtime.Serialization.Json;
 using System.ServiceModel;
 using System.ServiceModel.Channels;

@@ -9,7 +9,6 @@ namespace AzureExplorer
     using System.Windows.Forms;
     using CloudHelper;
     using CloudHelper.Azure;
-    using Microsoft.VisualBasic.PowerPacks;
     using Microsoft.WindowsAzure;
     using Microsoft.WindowsAzure.StorageClient;
 
@@ -572,7 +571,7 @@ namespace AzureExplorer
                     // cbContainer_SelectedIndexChanged.
                     bool _https = Convert.ToBoolean(cloudXMLEntity.SSL);
                     bool _dev = Convert.ToBoolean(cloudXMLEntity.Dev);
-                    cloudProvider = cloudFactory.GetCloudProvider(EnumCloudProviders.AzureProvider);
+                    cloudProvider = cloudFactory.GetCloudProvider(EnumCloudProviders.Azure);
                     CloudAccount cloudAccount = new CloudHelper.CloudAccount(_accountName, _accountKey, _https, _dev);
                     // Each call creates a new provider and attaches both handlers to it.
                     cloudProvider.InitializeProvider(cloudAccount);

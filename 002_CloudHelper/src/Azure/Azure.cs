@@ -184,6 +184,18 @@ namespace CloudHelper.Azure
             uploadTokenSource[Id].Dispose();
         }
         /// <summary>
+        /// Downloads share the upload task and token arrays, so one download is cancelled by its id
+        /// through CancelBlobUpload; this cancels every transfer still running.
+        /// </summary>
+        public override void CancelBlobDownload()
+        {
+            for (int i = 0; i <= uploadTasks.Length - 1; i++)
+            {
+                if (uploadTasks[i] != null && uploadTokenSource[i] != null)
+                    uploadTokenSource[i].Cancel();
+            }
+        }
+        /// <summary>
         /// Deletes the Blob
         /// </summary>
         /// <param name="uri">URI of the Blob</param>
