@@ -1,0 +1,12 @@
+namespace AzureExplorer
+{
+    /// <summary>
+    /// Kind of finished operation that Statusmonitor counts in its StatusCount event.
+    /// </summary>
+    public enum Operation
+    {
+        Upload,
+        Download,
+        Deleted
+    }
+}
