@@ -418,7 +418,7 @@ namespace AzureExplorer
                             string folderPath = downloadItem + "\\" + folderName;
                             // Recurses with the same backslash path form used for lstCloud.Tag,
                             // and mirrors each folder under toLocation.
-                            Download("CloudBlobDirectory", folderPath, toLocation + "\\" + folderName);
+                            Download("CloudBlobDirectory", folderPath, Path.Combine(toLocation, folderName));
 
                         }
                         else
@@ -428,7 +428,7 @@ namespace AzureExplorer
                                 Directory.CreateDirectory(toLocation);
                             }
 
-                            if (File.Exists(toLocation + "\\" + System.Web.HttpUtility.UrlDecode(blobitem.Uri.Segments[blobitem.Uri.Segments.Length - 1]).ToString()))
+                            if (File.Exists(Path.Combine(toLocation, System.Web.HttpUtility.UrlDecode(blobitem.Uri.Segments[blobitem.Uri.Segments.Length - 1]).ToString())))
                             {
                                 if (msgResult != MsgResult.NoToAll && msgResult != MsgResult.YesToAll)
                                 {
@@ -438,12 +438,12 @@ namespace AzureExplorer
                                 // leave it in place.
                                 if (msgResult == MsgResult.Yes || msgResult == MsgResult.YesToAll)
                                 {
-                                    cloudProvider.DownloadBlob(System.Web.HttpUtility.UrlDecode(blobitem.Uri.AbsoluteUri), toLocation + "\\" + System.Web.HttpUtility.UrlDecode(blobitem.Uri.Segments[blobitem.Uri.Segments.Length - 1]).ToString());
+                                    cloudProvider.DownloadBlob(System.Web.HttpUtility.UrlDecode(blobitem.Uri.AbsoluteUri), Path.Combine(toLocation, System.Web.HttpUtility.UrlDecode(blobitem.Uri.Segments[blobitem.Uri.Segments.Length - 1]).ToString()));
                                 }
                             }
                             else
                             {
-                                cloudProvider.DownloadBlob(System.Web.HttpUtility.UrlDecode(blobitem.Uri.AbsoluteUri), toLocation + "\\" + System.Web.HttpUtility.UrlDecode(blobitem.Uri.Segments[blobitem.Uri.Segments.Length - 1]).ToString());
+                                cloudProvider.DownloadBlob(System.Web.HttpUtility.UrlDecode(blobitem.Uri.AbsoluteUri), Path.Combine(toLocation, System.Web.HttpUtility.UrlDecode(blobitem.Uri.Segments[blobitem.Uri.Segments.Length - 1]).ToString()));
                             }
                         }
                     }

@@ -321,10 +321,9 @@ namespace AzureExplorer
                 {
                     downloadlocation = Path.GetDirectoryName(downloadlocation);
                 }
-                // The path is normalised to a folder with no trailing backslash, so appending "\"
-                // + name never doubles the separator. For example, "C:\" becomes "C:" and the file
-                // lands at "C:\name". A path that does not exist throws in GetAttributes and only
-                // shows a message.
+                // The path is normalised to a folder with no trailing backslash, and each name is
+                // joined to it with Path.Combine. A path that does not exist throws in GetAttributes
+                // and only shows a message.
                 downloadlocation = downloadlocation.Substring(downloadlocation.Length - 1, 1) == "\\" ? downloadlocation.Substring(0, downloadlocation.Length - 1) : downloadlocation;
             }
             catch (Exception ex)
@@ -344,7 +343,7 @@ namespace AzureExplorer
             {
                 // The remote path is the current container path in lstCloud.Tag plus the item's
                 // first column. An untagged item is passed with an empty type.
-                Download(item.Tag == null ? "" : item.Tag.ToString(), lstCloud.Tag.ToString() + "\\" + item.SubItems[0].Text, downloadlocation + "\\" + item.SubItems[0].Text);
+                Download(item.Tag == null ? "" : item.Tag.ToString(), lstCloud.Tag.ToString() + "\\" + item.SubItems[0].Text, Path.Combine(downloadlocation, item.SubItems[0].Text));
             }            
         }
 
@@ -688,7 +687,7 @@ namespace AzureExplorer
                         {
                             item.Tag = "CloudBlobDirectory";
                         }
-                        Download(item.Tag == null ? "" : item.Tag.ToString(), item.SubItems[1].Text, downloadLocation + "\\" + item.SubItems[0].Text);
+                        Download(item.Tag == null ? "" : item.Tag.ToString(), item.SubItems[1].Text, Path.Combine(downloadLocation, item.SubItems[0].Text));
                         // The explorer is refreshed after each item, not once at the end.
                         RefreshExplorer();
                     }
@@ -697,7 +696,7 @@ namespace AzureExplorer
                 {
                     foreach (ListViewItem item in lvi)
                     {
-                        Download(item.Tag == null ? "" : item.Tag.ToString(), lstCloud.Tag.ToString() + "\\" + item.SubItems[0].Text, downloadLocation + "\\" + item.SubItems[0].Text);
+                        Download(item.Tag == null ? "" : item.Tag.ToString(), lstCloud.Tag.ToString() + "\\" + item.SubItems[0].Text, Path.Combine(downloadLocation, item.SubItems[0].Text));
                         RefreshExplorer();
                     }
                 }
