@@ -57,9 +57,11 @@ namespace CloudHelper.Azure
             // moment could both be given the same free slot.
             int FreeThread = GetFreeUploadThread();
             uploadTokenSource[FreeThread] = new CancellationTokenSource();
-            // The token is passed to StartNew, so an upload cancelled before it starts never runs;
-            // once it is running, the read loop checks the token before each chunk.
-            uploadTasks[FreeThread] = Task.Factory.StartNew(() => UploadBlobStream(FreeThread, blob, from), uploadTokenSource[FreeThread].Token);
+            // The task is stored in its slot before it starts, since the upload reads its own Id from
+            // there. The token is passed to the task, so an upload cancelled before it starts never
+            // runs; once it is running, the read loop checks the token before each chunk.
+            uploadTasks[FreeThread] = new Task(() => UploadBlobStream(FreeThread, blob, from), uploadTokenSource[FreeThread].Token);
+            uploadTasks[FreeThread].Start();
         }
         /// <summary>
         /// Cancels the upload for the specified upload thread

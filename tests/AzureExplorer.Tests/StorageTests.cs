@@ -1,0 +1,151 @@
+using System;
+using System.Collections.Concurrent;
+using System.IO;
+using System.Linq;
+using System.Threading;
+using CloudHelper;
+using CloudHelper.Azure;
+using Microsoft.WindowsAzure.StorageClient;
+using Xunit;
+
+namespace AzureExplorer.Tests
+{
+    /// <summary>The library calls behind the blob and queue jobs, through Azure, AzureQueue and AzureOperations1 against Azurite.</summary>
+    public class StorageTests
+    {
+        readonly CloudHelper.Azure.Azure azure = new CloudHelper.Azure.Azure();
+        readonly ConcurrentQueue<string> statuses = new ConcurrentQueue<string>();
+        readonly string container = "st" + Guid.NewGuid().ToString("N").Substring(0, 12);
+        readonly string local = Path.Combine(Path.GetTempPath(), Guid.NewGuid().ToString("N"));
+
+        public StorageTests()
+        {
+            new CloudAccount("devstoreaccount1", "", false, true);
+            azure.InitializeProvider(null);
+            azure.UploadStatus += (id, op, from, to, size, done, status) => statuses.Enqueue(op + " " + status + " " + from + " " + to);
+            azure.GenericBlobEvent += (complete, message, refresh) => statuses.Enqueue("event " + message);
+            Directory.CreateDirectory(Path.Combine(local, "tree", "sub"));
+            File.WriteAllText(Path.Combine(local, "tree", "a.txt"), "alpha");
+            File.WriteAllBytes(Path.Combine(local, "tree", "sub", "b.bin"), Enumerable.Range(0, 300000).Select(i => (byte)i).ToArray());
+        }
+
+        static void WaitFor(Func<bool> done)
+        {
+            for (int i = 0; i < 300 && !done(); i++)
+                Thread.Sleep(100);
+            Assert.True(done());
+        }
+
+        void UploadTree()
+        {
+            Assert.True(azure.CreateContainer(container));
+            azure.UploadBlob(Path.Combine(local, "tree", "a.txt"), container, "tree", false, false, false);
+            azure.UploadBlob(Path.Combine(local, "tree", "sub", "b.bin"), container, "tree\\sub", false, false, false);
+            WaitFor(() => statuses.Count(s => s.StartsWith("Upload Complete")) >= 2 && azure.AllTasksCompleted());
+        }
+
+        static string[] Names(System.Collections.Generic.IEnumerable<IListBlobItem> items)
+        {
+            return items.Select(i => i.GetType().Name + ":" + i.Uri.Segments.Last()).OrderBy(n => n).ToArray();
+        }
+
+        [Fact]
+        public void ContainerIsCreatedListedWithItsAccessLevelChangedAndDeleted()
+        {
+            Assert.True(azure.CreateContainer(container));
+            Assert.False(azure.CreateContainer(container));
+            Assert.Equal(BlobContainerPublicAccessType.Off, azure.GetBlobContainers().Single(c => c.Name == container).GetPermissions().PublicAccess);
+            Assert.True(azure.ChangeContainerProp(container, BlobContainerPublicAccessType.Blob));
+            Assert.Equal(BlobContainerPublicAccessType.Blob, azure.GetBlobContainers().Single(c => c.Name == container).GetPermissions().PublicAccess);
+            azure.DeleteItem(container, "", false);
+            Assert.DoesNotContain(azure.GetBlobContainers(), c => c.Name == container);
+        }
+
+        [Fact]
+        public void FolderTreeUploadsAndListsBackLevelByLevel()
+        {
+            UploadTree();
+            Assert.Equal(new[] { "CloudBlobDirectory:tree/" }, Names(azure.GetBlobContainerItems(container)));
+            Assert.Equal(new[] { "CloudBlobDirectory:sub/", "CloudBlockBlob:a.txt" }, Names(azure.GetBlobContainerItems(container + "\\tree")));
+            CloudBlockBlob big = (CloudBlockBlob)azure.GetBlobContainerItems(container + "\\tree\\sub").Single();
+            Assert.Equal(300000, big.Attributes.Properties.Length);
+            // The search checks a hit by its parent path and name.
+            Assert.True(azure.BlobExists("a.txt", container + "\\tree", ""));
+            Assert.True(azure.BlobExists("b.bin", container, "tree\\sub"));
+            Assert.False(azure.BlobExists("c.txt", container, "tree"));
+            Assert.True(azure.BlobDirectoryExists("sub", container + "\\tree", ""));
+            Assert.False(azure.BlobDirectoryExists("none", container, ""));
+        }
+
+        [Fact]
+        public void BlobsDownloadByPathAndByAddress()
+        {
+            UploadTree();
+            string to = Path.Combine(local, "down");
+            Directory.CreateDirectory(to);
+            azure.DownloadBlockBlob(container + "\\tree\\sub\\b.bin", Path.Combine(to, "b.bin"));
+            azure.DownloadBlob("http://127.0.0.1:10000/devstoreaccount1/" + container + "/tree/a.txt", Path.Combine(to, "a.txt"));
+            WaitFor(() => statuses.Count(s => s.StartsWith("Download Complete")) >= 2);
+            Thread.Sleep(300);
+            Assert.Equal(File.ReadAllBytes(Path.Combine(local, "tree", "sub", "b.bin")), File.ReadAllBytes(Path.Combine(to, "b.bin")));
+            Assert.Equal("alpha", File.ReadAllText(Path.Combine(to, "a.txt")));
+        }
+
+        [Fact]
+        public void DeletingOneBlobOrFolderLeavesTheRest()
+        {
+            UploadTree();
+            azure.DeleteItem(container + "\\tree\\a.txt", "CloudBlockBlob", true);
+            WaitFor(() => statuses.Contains("event Done") && !azure.BlobExists("a.txt", container, "tree"));
+            Assert.True(azure.BlobExists("b.bin", container, "tree\\sub"));
+            azure.DeleteItem(container + "\\tree\\sub", "CloudBlobDirectory", true);
+            WaitFor(() => !azure.BlobDirectoryExists("tree", container, ""));
+            Assert.Contains(azure.GetBlobContainers(), c => c.Name == container);
+        }
+
+        [Fact]
+        public void CancelledUploadLeavesNoBlob()
+        {
+            Assert.True(azure.CreateContainer(container));
+            azure.UploadStatus += (id, op, from, to, size, done, status) => { if (status == "In Progress") azure.CancelBlobUpload(id); };
+            azure.UploadBlob(Path.Combine(local, "tree", "sub", "b.bin"), container, "", false, false, false);
+            WaitFor(() => statuses.Any(s => s.StartsWith("Upload Cancelled")));
+            Thread.Sleep(500);
+            Assert.False(azure.BlobExists("b.bin", container, ""));
+        }
+
+        [Fact]
+        public void OperationsUploadAndListContainersAndItems()
+        {
+            Assert.True(azure.CreateContainer(container));
+            AzureOperations1 operations = new AzureOperations1();
+            ConcurrentQueue<string> done = new ConcurrentQueue<string>();
+            operations.UploadStatus += (id, op, from, to, size, sent, status) => done.Enqueue(status + " " + sent);
+            operations.Upload(Path.Combine(local, "tree", "a.txt"), container);
+            WaitFor(() => done.Contains("Complete 5"));
+            Assert.Contains(operations.GetContainers(), c => c.Name == container);
+            Assert.Equal(new[] { "CloudBlockBlob:a.txt" }, Names(operations.GetContainerItems(container)));
+        }
+
+        [Fact]
+        public void QueueMessagesAreAddedListedAndDeleted()
+        {
+            AzureQueue queue = new AzureQueue();
+            queue.InitializeProvider(null);
+            Assert.True(queue.CreateQueue(container));
+            Assert.Contains(queue.LoadQueues(), q => q.Name == container && q.Attributes.Uri.ToString().EndsWith("/" + container));
+            queue.NewMessage(container, "first");
+            queue.NewMessage(container, "second");
+            CloudQueueMessage message = queue.LoadMessages(container).First();
+            Assert.Equal("first", message.AsString);
+            Assert.Equal(0, message.DequeueCount);
+            Assert.True(message.ExpirationTime.Value > message.InsertionTime.Value);
+            queue.DeleteMessage(container);
+            Assert.Equal(new[] { "second" }, queue.LoadMessages(container).Select(m => m.AsString).ToArray());
+            queue.DeleteAllMessages(container);
+            Assert.Empty(queue.LoadMessages(container));
+            queue.DeleteQueue(container);
+            Assert.DoesNotContain(queue.LoadQueues(), q => q.Name == container);
+        }
+    }
+}
