@@ -23,7 +23,7 @@ namespace CloudHelper
            if (File.Exists(FULL_FILE_PATH))
            {
                 DataSet dsXML = new DataSet();
-                dsXML.ReadXml(FULL_FILE_PATH);
+                dsXML.ReadXml(new StringReader(File.ReadAllText(FULL_FILE_PATH)));
                 CloudXMLEntity cxe;
                 // Tables[0] holds the Account rows and exists only if the file contains at least
                 // one Account.
@@ -60,7 +60,7 @@ namespace CloudHelper
 
                     DataSet dsXML = new DataSet();
 
-                    dsXML.ReadXml(FULL_FILE_PATH);
+                    dsXML.ReadXml(new StringReader(File.ReadAllText(FULL_FILE_PATH)));
 
                     foreach (DataRow dr in dsXML.Tables[0].Rows)
                     {
@@ -96,7 +96,7 @@ namespace CloudHelper
                 XmlDocument doc4 = new XmlDocument();
                 // A null resolver stops Load from fetching external DTDs or entities.
                 doc4.XmlResolver = null;
-                doc4.Load(FULL_FILE_PATH);
+                doc4.Load(new StringReader(File.ReadAllText(FULL_FILE_PATH)));
 
                 XmlNode deleteNode = null;
                 // Only the first Account with a matching Name is removed, so any duplicates stay.
@@ -142,7 +142,7 @@ namespace CloudHelper
 
            XmlDocument doc = new XmlDocument();
            doc.XmlResolver = null;
-           doc.Load(FULL_FILE_PATH);
+           doc.Load(new StringReader(File.ReadAllText(FULL_FILE_PATH)));
 
            // There is no check for an existing Name, so saving the same account twice adds a
            // second entry.
