@@ -1,0 +1,127 @@
+using System;
+using System.Collections.Generic;
+using System.IO;
+using System.Linq;
+using System.Reflection;
+using System.Windows.Forms;
+using AzureExplorer.Properties;
+using CloudHelper;
+using VendorServices;
+using Xunit;
+
+namespace AzureExplorer.Tests
+{
+    public class VendorTests
+    {
+        readonly List<string> seen = new List<string>();
+
+        // Answers the modal message boxes and RegisterNow forms in the order they open, noting each message text or form name.
+        Timer Answer(params DialogResult[] answers)
+        {
+            int i = 0;
+            Form last = null;
+            var t = new Timer { Interval = 100 };
+            t.Tick += (s, e) =>
+            {
+                Form f = Application.OpenForms.Cast<Form>().LastOrDefault(x => x.Visible && x.Modal && (x is RegisterNow || x.GetType().Name == "MessageBoxForm"));
+                if (f == null || f == last || i >= answers.Length) return;
+                last = f;
+                FieldInfo text = f.GetType().GetField("msgbox_text", BindingFlags.NonPublic | BindingFlags.Instance);
+                seen.Add(text != null ? (string)text.GetValue(f) : f.Name);
+                f.DialogResult = answers[i++];
+            };
+            t.Start();
+            return t;
+        }
+
+        List<string> TryKey(string key)
+        {
+            using (var form = new RegisterNow())
+            using (Answer(DialogResult.OK))
+            {
+                form.Show();
+                form.Controls.Find("txtKey", true)[0].Text = key;
+                ((Button)form.Controls.Find("btnRegister", true)[0]).PerformClick();
+            }
+            return seen;
+        }
+
+        string RunTask(string task)
+        {
+            seen.Clear();
+            using (var form = new frmProcessing { TaskName = task })
+            using (Answer(DialogResult.OK))
+                form.ShowDialog();
+            return seen.Single();
+        }
+
+        static void SetInstallDate(DateTime date)
+        {
+            typeof(Registration).GetMethod("RegisterNow", BindingFlags.NonPublic | BindingFlags.Static, null, new[] { typeof(bool), typeof(DateTime) }, null)
+                .Invoke(null, new object[] { false, date });
+            Settings.Default.installedDate = Settings.Default.currentDate = date;
+            Settings.Default.Save();
+        }
+
+        [Fact]
+        public void RegistrationKeyIsRefusedAndTrialStays()
+        {
+            Assert.Equal(new[] { "The registration key is not valid." }, TryKey("ABCD-EFGH-1234"));
+            Assert.False(Registration.IsRegistered());
+        }
+
+        [Fact]
+        public void EmptyKeyIsRefusedBeforeSending()
+        {
+            Assert.Equal(new[] { "Please enter the registration key." }, TryKey("  "));
+        }
+
+        [Fact]
+        public void ExpiredTrialOffersRegistrationAndExitsOnCancel()
+        {
+            SetInstallDate(DateTime.Today.AddDays(-61));
+            try
+            {
+                using (Answer(DialogResult.OK, DialogResult.Cancel, DialogResult.Cancel))
+                    Assert.False((bool)typeof(Program).GetMethod("ValidateRegistration", BindingFlags.NonPublic | BindingFlags.Static).Invoke(null, null));
+                Assert.Equal(new[] { "Trial version expired!", "RegisterNow", "Trial version expired!" }, seen);
+            }
+            finally
+            {
+                SetInstallDate(DateTime.Today);
+            }
+        }
+
+        [Fact]
+        public void UpdateCheckReportsUpToDateOrTheNewerVersion()
+        {
+            Version current = typeof(Program).Assembly.GetName().Version;
+            string held = VendorServiceClient.LatestVersion;
+            try
+            {
+                VendorServiceClient.LatestVersion = current.ToString();
+                Assert.Equal("Your version " + current + " is up to date.", RunTask("Update"));
+                VendorServiceClient.LatestVersion = (current.Major + 1) + ".2.0.0";
+                Assert.Equal("A newer version " + (current.Major + 1) + ".2.0.0 is available.", RunTask("Update"));
+            }
+            finally
+            {
+                VendorServiceClient.LatestVersion = held;
+            }
+        }
+
+        [Fact]
+        public void ErrorReportCarriesTheLogOrSaysNothingToReport()
+        {
+            string log = Path.Combine("Log", "Error.Log"), folder = VendorServiceClient.ErrorReportFolder;
+            if (File.Exists(log)) File.Delete(log);
+            if (Directory.Exists(folder)) Directory.Delete(folder, true);
+            Assert.Equal("There is nothing to report.", RunTask("Error"));
+            Assert.False(Directory.Exists(folder));
+
+            ErrorHandler.HandleException(new Exception("vendor test fault"), "VendorTests");
+            Assert.Equal("The error report has been sent. Thank you.", RunTask("Error"));
+            Assert.Equal(File.ReadAllText(log), File.ReadAllText(Directory.GetFiles(folder).Single()));
+        }
+    }
+}
