@@ -490,12 +490,15 @@ namespace AzureExplorer
             // toolBar
             // 
             this.toolBar.GripStyle = System.Windows.Forms.ToolStripGripStyle.Hidden;
+            this.toolBar.Items.AddRange(new System.Windows.Forms.ToolStripItem[] {
+            this.tsDropDownListViewStyle,
+            this.tsTextBoxAdress,
+            this.tsLabelTotal});
             this.toolBar.Location = new System.Drawing.Point(0, 0);
             this.toolBar.Name = "toolBar";
             this.toolBar.Size = new System.Drawing.Size(553, 25);
             this.toolBar.TabIndex = 7;
             this.toolBar.Text = "toolStrip1";
-            this.toolBar.Visible = false;
             // 
             // tsDropDownListViewStyle
             // 
@@ -508,6 +511,7 @@ namespace AzureExplorer
             "Tiles"});
             this.tsDropDownListViewStyle.Name = "tsDropDownListViewStyle";
             this.tsDropDownListViewStyle.Size = new System.Drawing.Size(121, 23);
+            this.tsDropDownListViewStyle.SelectedIndexChanged += new System.EventHandler(this.tsDropDownListViewStyle_SelectedIndexChanged);
             // 
             // Explorer
             // 
