@@ -28,11 +28,11 @@ namespace AzureExplorer
                 MethodInvoker LstStart = new MethodInvoker(delegate()
                 {
                     btnRefresh.Enabled = false;
-                    lstCloud.BeginUpdate();
                     CreateGoUpFolder();
                 });
-                // Invoke blocks until the UI thread has run the delegate. BeginUpdate and the up
-                // entry therefore take effect before the first blob row is added.
+                // Invoke blocks until the UI thread has run the delegate, so the up entry is
+                // added before the first blob row. As in LoadContainers, the list is not frozen
+                // with BeginUpdate while rows arrive one Invoke at a time.
                 lstCloud.Invoke(LstStart);
 
                 foreach (IListBlobItem blobitem in cloudProvider.GetBlobContainerItems(containerName))
@@ -76,8 +76,7 @@ namespace AzureExplorer
 
                 MethodInvoker LstEnd = new MethodInvoker(delegate ()
                 {
-                    // Pairs with the BeginUpdate posted at the start of loading, so the list
-                    // redraws with all rows.
+                    // EndUpdate redraws the list with all rows.
                     lstCloud.EndUpdate();
                     btnNew.Enabled = false;
                     btnDelete.Enabled = true;

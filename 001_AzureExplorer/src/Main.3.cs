@@ -148,6 +148,7 @@ namespace AzureExplorer
 
                 // Every toggle is persisted immediately, so the state survives a restart.
                 AzureExplorer.Properties.Settings.Default.Encryption = btnEncrypt.Checked;
+                AzureExplorer.Properties.Settings.Default.Compression = btnCompress.Checked;
                 AzureExplorer.Properties.Settings.Default.Save();
             }
             catch (Exception ex)
@@ -201,6 +202,7 @@ namespace AzureExplorer
                 }
 
                 AzureExplorer.Properties.Settings.Default.Compression = btnCompress.Checked;
+                AzureExplorer.Properties.Settings.Default.Encryption = btnEncrypt.Checked;
                 AzureExplorer.Properties.Settings.Default.Save();
             }
             catch (Exception ex)
@@ -287,8 +289,8 @@ namespace AzureExplorer
                 tsMenuIndexing.Checked = AzureExplorer.Properties.Settings.Default.Indexing;
                 indexContainsToolStripMenuItem.Checked = tsMenuIndexing.Checked;
 
-                // Both handlers run in this order, so if both saved flags are true, compression
-                // wins: CompressionChanged runs last and switches encryption off. The corrected
+                // Both handlers run in this order, so if both saved flags are true, encryption
+                // wins: EncryptionChanged runs first and switches compression off. The corrected
                 // pair is then saved back.
                 EncryptionChanged();
                 CompressionChanged();

@@ -599,10 +599,10 @@ namespace AzureExplorer
 
                 lstCloud.Invoke(new MethodInvoker(() =>
                 {
-                    // Refresh stays disabled until the listing finishes. BeginUpdate here is
-                    // paired with EndUpdate at the end of this method.
+                    // Refresh stays disabled until the listing finishes. Rows arrive one Invoke at
+                    // a time, so the list is not frozen with BeginUpdate: Mono would still paint
+                    // it, half laid out, between the calls.
                     btnRefresh.Enabled = false;
-                    lstCloud.BeginUpdate();
                 }));
 
                 foreach (CloudBlobContainer container in cloudProvider.GetBlobContainers())
@@ -661,7 +661,7 @@ namespace AzureExplorer
                 }));
                 toolStripBlob.BeginInvoke(new MethodInvoker(() =>
                 {
-                    // This ends the BeginUpdate made at the start, so the new rows are painted.
+                    // EndUpdate redraws the list with all the new rows.
                     lstCloud.EndUpdate();
                     btnUpload.Enabled = false;
                 }));
