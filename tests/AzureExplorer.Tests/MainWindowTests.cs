@@ -95,7 +95,7 @@ namespace AzureExplorer.Tests
                 Assert.True(F<ToolStripButton>(m, "btnEncrypt").Checked);
                 Assert.Equal("On", F<ToolStripStatusLabel>(m, "lblEncryptionStatus").Text);
                 Click(m, "toolStripMenuCompression");
-                Assert.True(F<ToolStripButton>(m, "btnCompress").Checked && new Settings().Compression);
+                Assert.True(F<ToolStripButton>(m, "btnCompress").Checked && new Settings().Compression && !new Settings().Encryption);
                 Assert.False(F<ToolStripButton>(m, "btnEncrypt").Checked || F<ToolStripMenuItem>(m, "toolStripMenuEncryption").Checked);
                 Assert.Equal("Off", F<ToolStripStatusLabel>(m, "lblEncryptionStatus").Text);
                 Assert.Equal("On", F<ToolStripStatusLabel>(m, "lblCompressionStatus").Text);

@@ -1,0 +1,131 @@
+using System;
+using System.Collections.Concurrent;
+using System.IO;
+using System.Linq;
+using System.Reflection;
+using System.Threading;
+using System.Windows.Forms;
+using AzureExplorer.Properties;
+using CloudHelper;
+using Xunit;
+
+namespace AzureExplorer.Tests
+{
+    /// <summary>The rows of a container in the main window's cloud list, and what is done with them.</summary>
+    public class BlobListTests
+    {
+        const BindingFlags Any = BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.Instance;
+        readonly string container = "bl" + Guid.NewGuid().ToString("N").Substring(0, 12);
+
+        static void WaitFor(Func<bool> done)
+        {
+            for (int i = 0; i < 300 && !done(); i++)
+            {
+                Application.DoEvents();
+                Thread.Sleep(50);
+            }
+            Assert.True(done());
+        }
+
+        static ListViewItem Row(ListView list, string text)
+        {
+            return list.Items.Cast<ListViewItem>().FirstOrDefault(i => i.Text == text);
+        }
+
+        static object Call(Main m, string method, params object[] args)
+        {
+            return typeof(Main).GetMethod(method, Any).Invoke(m, args);
+        }
+
+        static void Activate(Main m, ListView list, string text)
+        {
+            list.SelectedItems.Clear();
+            Row(list, text).Selected = true;
+            Call(m, "lstCloud_ItemActivate", list, EventArgs.Empty);
+        }
+
+        [Fact]
+        public void BlobRowsOpenFoldersGoUpDownloadAndDeleteByTheirType()
+        {
+            new CloudAccount("devstoreaccount1", "", false, true);
+            var azure = new CloudHelper.Azure.Azure();
+            azure.InitializeProvider(null);
+            var done = new ConcurrentQueue<string>();
+            azure.UploadStatus += (id, op, from, to, size, sent, status) => done.Enqueue(status);
+            azure.GenericBlobEvent += (complete, message, refresh) => { };
+            string local = Path.Combine(Path.GetTempPath(), container);
+            Directory.CreateDirectory(local);
+            File.WriteAllText(Path.Combine(local, "a.txt"), "alpha");
+            File.WriteAllText(Path.Combine(local, "b.txt"), "bravo");
+            azure.CreateContainer(container);
+            azure.UploadBlob(Path.Combine(local, "a.txt"), container, "tree", false, false, false);
+            azure.UploadBlob(Path.Combine(local, "b.txt"), container, "", false, false, false);
+            WaitFor(() => done.Count(s => s == "Complete") == 2);
+
+            string account = "acct" + container;
+            new CloudXMLOperations().InsertAccountInfo(new CloudXMLEntity { DisplayName = account, ProviderName = "Azure", AccountName = "devstoreaccount1", AccountKey = "key", SSL = "False", Dev = "True" });
+            Settings.Default.SelectedAccount = account;
+            Settings.Default.CloudType = "Blob";
+            Settings.Default.Save();
+            try
+            {
+                Rows(account);
+            }
+            finally
+            {
+                // Later tests open the window with no account chosen.
+                Settings.Default.SelectedAccount = "";
+                Settings.Default.Save();
+            }
+        }
+
+        void Rows(string account)
+        {
+            var azure = new CloudHelper.Azure.Azure();
+            azure.InitializeProvider(null);
+            string local = Path.Combine(Path.GetTempPath(), container);
+            using (var m = new Main())
+            {
+                m.Show();
+                var list = (ListView)typeof(Main).GetField("lstCloud", Any).GetValue(m);
+                WaitFor(() => Row(list, container) != null);
+                Activate(m, list, container);
+                WaitFor(() => Row(list, "b.txt") != null && Row(list, "tree") != null);
+
+                ListViewItem blob = Row(list, "b.txt");
+                Assert.Equal(new[] { "b.txt", "5 Byte", "CloudBlockBlob" }, new[] { blob.Text, blob.SubItems[1].Text, blob.SubItems[3].Text });
+                Assert.Equal("CloudBlockBlob", blob.Tag);
+                Assert.True(blob.ImageIndex >= 0);
+                Assert.Equal("CloudBlobDirectory", Row(list, "tree").SubItems[3].Text);
+                var property = (BlobPropertiesEntity)Call(m, "GetBlobProperty", blob);
+                Assert.EndsWith("/" + container + "/b.txt", property.WebURL);
+
+                string to = Path.Combine(local, "down");
+                Call(m, "Download", Row(list, "tree").Tag, container + "\\tree", to);
+                WaitFor(() => { try { return File.ReadAllText(Path.Combine(to, "a.txt")) == "alpha"; } catch (IOException) { return false; } });
+
+                Activate(m, list, "tree");
+                WaitFor(() => Row(list, "a.txt") != null);
+                Assert.Equal(container + "\\tree", list.Tag);
+                Activate(m, list, "...");
+                WaitFor(() => Row(list, "b.txt") != null);
+                Assert.Equal(container, list.Tag);
+
+                list.SelectedItems.Clear();
+                Row(list, "b.txt").Selected = true;
+                var yes = new System.Windows.Forms.Timer { Interval = 100 };
+                yes.Tick += (s, e) =>
+                {
+                    Form box = Application.OpenForms.Cast<Form>().FirstOrDefault(f => f.Visible && f.Modal);
+                    if (box != null) box.DialogResult = DialogResult.Yes;
+                };
+                yes.Start();
+                Call(m, "Delete");
+                yes.Stop();
+                WaitFor(() => !azure.BlobExists("b.txt", container, ""));
+                Assert.True(azure.BlobExists("a.txt", container, "tree"));
+                Assert.Contains(azure.GetBlobContainers(), c => c.Name == container);
+            }
+        }
+    }
+}
