@@ -805,7 +805,7 @@ namespace AzureExplorer
                         e.CancelEdit = true;
                         // Edit mode reopens so the user can correct the name instead of losing the
                         // row.
-                        lstCloud.FocusedItem.BeginEdit();
+                        lstCloud.Items[e.Item].BeginEdit();
                         lblCurrentTask.Text = "Invalid container Name ....";
                     }
                 }
