@@ -378,7 +378,8 @@ namespace AzureExplorer
 
         public void OperationItemClear()
         {
-            foreach (ListViewItem _objItem in lstStatastics.Items)
+            // A copy is walked: Mono enumerates Items live, so removing from it skipped every other row.
+            foreach (ListViewItem _objItem in new System.Collections.ArrayList(lstStatastics.Items))
             {
                 // Only rows already ended by UpdateStatus carry "-1". Running transfers stay.
                 if (_objItem.SubItems[0].Text == "-1")
