@@ -368,9 +368,10 @@ namespace AzureExplorer
         {           
             Point cp = fileExplorerList.PointToClient(new Point(e.X, e.Y));
             // The drop target is the item nearest the cursor in client coordinates. Its Tag
-            // becomes the download location.
-            int currentIndex = fileExplorerList.InsertionMark.NearestIndex(cp);
-            ListViewItem concernedItem = fileExplorerList.Items[currentIndex];
+            // becomes the download location. The item under the cursor comes first: Mono's
+            // NearestIndex measures to each item's top-left corner, so a drop on the lower half
+            // of a row went to the next row.
+            ListViewItem concernedItem = fileExplorerList.GetItemAt(cp.X, cp.Y) ?? fileExplorerList.Items[fileExplorerList.InsertionMark.NearestIndex(cp)];
             string downloadlocation="";
             if (concernedItem == null) downloadlocation = fileExplorerList.Items[1].Tag.ToString();
             else downloadlocation = concernedItem.Tag.ToString();
