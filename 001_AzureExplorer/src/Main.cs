@@ -721,9 +721,9 @@ namespace AzureExplorer
         private void StartLoadingContainerItems(String containerName)
         {
             this.ShowHideLoadImage(true);
-            // Ends the update begun in LoadContainers, so the placeholder added while drawing was
-            // suspended becomes visible.
-            lstCloud.EndUpdate();
+            // EndUpdate repaints the list with the placeholder. It runs on the UI thread, because
+            // this method is also called from upload threads and Mono fails to paint from them.
+            lstCloud.Invoke(new MethodInvoker(lstCloud.EndUpdate));
             // Blocks the calling thread for one second before the item load starts in the
             // background.
             System.Threading.Thread.Sleep(1000);
