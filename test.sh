@@ -6,5 +6,5 @@ cd "$(dirname "$0")"
 dotnet build AzureExplorer.sln -nologo -v q
 RUN=$(mktemp -d)
 cd "$RUN"
-HOME="$RUN" xvfb-run -a -s "-screen 0 1400x900x24" mono ~/.nuget/packages/xunit.runner.console/2.9.3/tools/net48/xunit.console.exe \
+HOME="$RUN" timeout 1200 xvfb-run -a -s "-screen 0 1400x900x24" mono ~/.nuget/packages/xunit.runner.console/2.9.3/tools/net48/xunit.console.exe \
     "$OLDPWD/tests/AzureExplorer.Tests/bin/Debug/net48/AzureExplorer.Tests.dll" -noshadow "$@"
