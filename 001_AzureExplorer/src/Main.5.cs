@@ -432,10 +432,10 @@ namespace AzureExplorer
                     return;
 
                 lstEntity.Items.Clear();
-                // Disposing a ColumnHeader removes it from its ListView, so the count drops each
-                // pass and the loop ends with the three key columns.
+                // Removing index 3 shifts the later columns down, so the count drops each pass
+                // and the loop ends with the three key columns.
                 while (lstEntity.Columns.Count > 3)
-                    lstEntity.Columns[3].Dispose();
+                    lstEntity.Columns.RemoveAt(3);
 
                 lstEntity.Refresh();
                 txtQuery.Focus();
