@@ -84,7 +84,7 @@ namespace AzureExplorer
                         e.CancelEdit = true;
                         // Editing restarts with the same row kept in the list, so the user can
                         // correct the name.
-                        lstQueue.FocusedItem.BeginEdit();
+                        lstQueue.Items[e.Item].BeginEdit();
                         lblCurrentTask.Text = "Invalid Queue Name ....";
                     }
                 }

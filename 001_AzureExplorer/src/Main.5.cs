@@ -336,7 +336,7 @@ namespace AzureExplorer
                         // Empty names and names with spaces or underscores are refused and editing
                         // restarts on the same row.
                         e.CancelEdit = true;
-                        lstTable.FocusedItem.BeginEdit();
+                        lstTable.Items[e.Item].BeginEdit();
                         lblCurrentTask.Text = "Invalid Queue Name ....";
                     }
                 }
