@@ -485,7 +485,7 @@ namespace AzureExplorer
                     // the provider for the account stored in settings.
                     this.cmbAccounts.SelectedItem = Properties.Settings.Default.SelectedAccount;
                     this.cmbAccountsQ.SelectedItem = Properties.Settings.Default.SelectedAccount;
-
+                    this.cmbAccountsTable.SelectedItem = Properties.Settings.Default.SelectedAccount;
                 }
             }
             catch (Exception ex)
