@@ -397,7 +397,9 @@ namespace AzureExplorer
         {
             try
             {
-                lstCloud.Visible = true;
+                // The account combos are also set from the queue and table views, where the blob
+                // list stays hidden.
+                lstCloud.Visible = mnuBlob.Checked;
                 // A null selection, such as the -1 index set after a WebException, only empties
                 // the list.
                 if (cmbAccounts.SelectedItem == null)
