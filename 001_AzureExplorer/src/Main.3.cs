@@ -427,13 +427,16 @@ namespace AzureExplorer
                 else
                 {
                     // With accounts present, the selected one is edited. Otherwise a new account
-                    // is created.
-                    AddBobAccount f = new AddBobAccount(cmbAccounts.SelectedItem.ToString());
+                    // is created. The saved account is the one selected in whichever view is
+                    // shown; the blob combo has no selection when the program starts in another.
+                    AddBobAccount f = new AddBobAccount(AzureExplorer.Properties.Settings.Default.SelectedAccount);
                     f.ShowDialog();
                     LoadAccounts();
                     // LoadAccounts clears the combo boxes, so the saved account is selected again
                     // afterwards.
                     cmbAccounts.SelectedItem = AzureExplorer.Properties.Settings.Default.SelectedAccount;
+                    cmbAccountsQ.SelectedItem = AzureExplorer.Properties.Settings.Default.SelectedAccount;
+                    cmbAccountsTable.SelectedItem = AzureExplorer.Properties.Settings.Default.SelectedAccount;
                 }
             }
             catch (Exception ex)
