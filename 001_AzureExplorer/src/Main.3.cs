@@ -838,8 +838,6 @@ namespace AzureExplorer
             }
             else if (type == "Queue")
             {
-                cmbAccountsQ.SelectedItem = AzureExplorer.Properties.Settings.Default.SelectedAccount;
-
                 mnuBlob.Checked = mnuBlob1.Checked = mnuBlob2.Checked = mnuBlob3.Checked = false;
                 mnuTable.Checked = mnuTable1.Checked = mnuTable2.Checked = mnuTable3.Checked = false;
                 mnuQueue.Checked = mnuQueue1.Checked = mnuQueue2.Checked = mnuQueue3.Checked = true;
@@ -852,6 +850,10 @@ namespace AzureExplorer
                 toolStripCloudBlob.Visible = false;
                 toolStripTable.Visible = false;
                 toolStripCloudTable.Visible = false;
+
+                // Set once the lists are shown: Mono runs Invoke on the calling thread for a
+                // control without a handle, so LoadQueues would fill them from a worker thread.
+                cmbAccountsQ.SelectedItem = AzureExplorer.Properties.Settings.Default.SelectedAccount;
             }
             else
             {
