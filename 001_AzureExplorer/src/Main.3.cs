@@ -527,8 +527,9 @@ namespace AzureExplorer
             try
             {
                 // Minimising hides the form, leaving only the tray icon. The balloon shows for
-                // 3000 ms.
-                if (WindowState == FormWindowState.Minimized)
+                // 3000 ms. The tray's restore sets TopMost while it shows the form, and Mono
+                // raises Resize, still minimised, inside Visible = true: that must not hide it.
+                if (WindowState == FormWindowState.Minimized && !TopMost)
                 {
                     this.Visible = false;
                     notifyIcon.BalloonTipText = Application.ProductName + " has been minimized";
