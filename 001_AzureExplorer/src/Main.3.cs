@@ -427,13 +427,16 @@ namespace AzureExplorer
                 else
                 {
                     // With accounts present, the selected one is edited. Otherwise a new account
-                    // is created.
-                    AddBobAccount f = new AddBobAccount(cmbAccounts.SelectedItem.ToString());
+                    // is created. The saved account is the one selected in whichever view is
+                    // shown; the blob combo has no selection when the program starts in another.
+                    AddBobAccount f = new AddBobAccount(AzureExplorer.Properties.Settings.Default.SelectedAccount);
                     f.ShowDialog();
                     LoadAccounts();
                     // LoadAccounts clears the combo boxes, so the saved account is selected again
                     // afterwards.
                     cmbAccounts.SelectedItem = AzureExplorer.Properties.Settings.Default.SelectedAccount;
+                    cmbAccountsQ.SelectedItem = AzureExplorer.Properties.Settings.Default.SelectedAccount;
+                    cmbAccountsTable.SelectedItem = AzureExplorer.Properties.Settings.Default.SelectedAccount;
                 }
             }
             catch (Exception ex)
@@ -524,8 +527,9 @@ namespace AzureExplorer
             try
             {
                 // Minimising hides the form, leaving only the tray icon. The balloon shows for
-                // 3000 ms.
-                if (WindowState == FormWindowState.Minimized)
+                // 3000 ms. The tray's restore sets TopMost while it shows the form, and Mono
+                // raises Resize, still minimised, inside Visible = true: that must not hide it.
+                if (WindowState == FormWindowState.Minimized && !TopMost)
                 {
                     this.Visible = false;
                     notifyIcon.BalloonTipText = Application.ProductName + " has been minimized";
@@ -835,8 +839,6 @@ namespace AzureExplorer
             }
             else if (type == "Queue")
             {
-                cmbAccountsQ.SelectedItem = AzureExplorer.Properties.Settings.Default.SelectedAccount;
-
                 mnuBlob.Checked = mnuBlob1.Checked = mnuBlob2.Checked = mnuBlob3.Checked = false;
                 mnuTable.Checked = mnuTable1.Checked = mnuTable2.Checked = mnuTable3.Checked = false;
                 mnuQueue.Checked = mnuQueue1.Checked = mnuQueue2.Checked = mnuQueue3.Checked = true;
@@ -849,6 +851,10 @@ namespace AzureExplorer
                 toolStripCloudBlob.Visible = false;
                 toolStripTable.Visible = false;
                 toolStripCloudTable.Visible = false;
+
+                // Set once the lists are shown: Mono runs Invoke on the calling thread for a
+                // control without a handle, so LoadQueues would fill them from a worker thread.
+                cmbAccountsQ.SelectedItem = AzureExplorer.Properties.Settings.Default.SelectedAccount;
             }
             else
             {
