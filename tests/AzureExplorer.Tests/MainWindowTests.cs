@@ -18,6 +18,9 @@ namespace AzureExplorer.Tests
         static Main Open(string cloudType)
         {
             Settings.Default.CloudType = cloudType;
+            // No account: a list still loading in the background when the window closes would
+            // end in a message box that holds up the test run.
+            Settings.Default.SelectedAccount = "";
             Settings.Default.Save();
             Settings.Default.Reload();
             var m = new Main();
