@@ -9,7 +9,7 @@ up() { (echo > /dev/tcp/127.0.0.1/10000) 2>/dev/null && (echo > /dev/tcp/127.0.0
 if ! up; then
     [ -d node_modules/azurite ] || npm ci --no-audit --no-fund
     mkdir -p ~/.azurite
-    nohup npx azurite --silent --disableTelemetry --skipApiVersionCheck --loose --location ~/.azurite \
+    nohup node_modules/.bin/azurite --silent --disableTelemetry --skipApiVersionCheck --loose --location ~/.azurite \
         --blobHost 127.0.0.1 --queueHost 127.0.0.1 --tableHost 127.0.0.1 > ~/.azurite/azurite.log 2>&1 &
     for i in $(seq 1 60); do up && break; sleep 1; done
 fi
