@@ -111,6 +111,15 @@ namespace AzureExplorer.Tests
                 WaitFor(() => Row(list, "b.txt") != null);
                 Assert.Equal(container, list.Tag);
 
+                CloudIndexer.AccountName = account;
+                Assert.True(CloudIndexer.IndexFile(Path.Combine(local, "b.txt"), local, container));
+                var search = (ListView)typeof(Main).GetField("lstSearch", Any).GetValue(m);
+                ((ToolStripTextBox)typeof(Main).GetField("txtSearch", Any).GetValue(m)).Text = "b";
+                System.Threading.Tasks.Task.Run(() => Call(m, "Search"));
+                WaitFor(() => Row(search, "b.txt") != null);
+                Assert.Equal(container + "\\b.txt", Row(search, "b.txt").SubItems[1].Text);
+                Call(m, "btnClear_Click", null, EventArgs.Empty);
+
                 list.SelectedItems.Clear();
                 Row(list, "b.txt").Selected = true;
                 var yes = new System.Windows.Forms.Timer { Interval = 100 };
@@ -125,6 +134,7 @@ namespace AzureExplorer.Tests
                 WaitFor(() => !azure.BlobExists("b.txt", container, ""));
                 Assert.True(azure.BlobExists("a.txt", container, "tree"));
                 Assert.Contains(azure.GetBlobContainers(), c => c.Name == container);
+                Assert.Null(CloudIndexer.Search("b", ""));
             }
         }
     }

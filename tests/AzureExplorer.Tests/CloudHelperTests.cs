@@ -65,6 +65,17 @@ namespace AzureExplorer.Tests
         }
 
         [Fact]
+        public void PlainTrialStoresStartTheirTrialToo()
+        {
+            Assert.True(Registration.RegisterNowWithoutEncry(false));
+            Assert.True(Registration.validateRegistrationWithoutEncry());
+            Assert.Equal(0, Registration.GetLeftDaysWithoutEncry());
+            Assert.True(Registration1.RegisterNowWithoutEncry(false));
+            Assert.True(Registration1.validateRegistrationWithoutEncry());
+            Assert.Equal(0, Registration1.GetLeftDaysWithoutEncry());
+        }
+
+        [Fact]
         public void AccountKeyIsStoredEncryptedAndReadBack()
         {
             const string key = "Eby8vdM02xNOcqFlqUwJPLlmEtlCDXJ1OUzFT50uSRZ6IFsuFq2UVErCz4I6tq/K1SZFPTOtr/KBHBeksoGMGw==";
