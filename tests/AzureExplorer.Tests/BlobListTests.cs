@@ -17,14 +17,14 @@ namespace AzureExplorer.Tests
         const BindingFlags Any = BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.Instance;
         readonly string container = "bl" + Guid.NewGuid().ToString("N").Substring(0, 12);
 
-        static void WaitFor(Func<bool> done)
+        static void WaitFor(Func<bool> done, [System.Runtime.CompilerServices.CallerLineNumber] int line = 0)
         {
             for (int i = 0; i < 300 && !done(); i++)
             {
                 Application.DoEvents();
                 Thread.Sleep(50);
             }
-            Assert.True(done());
+            Assert.True(done(), "waited at line " + line);
         }
 
         static ListViewItem Row(ListView list, string text)
@@ -88,7 +88,8 @@ namespace AzureExplorer.Tests
             {
                 m.Show();
                 var list = (ListView)typeof(Main).GetField("lstCloud", Any).GetValue(m);
-                WaitFor(() => Row(list, container) != null);
+                // The container list is loaded once the placeholder row is gone.
+                WaitFor(() => Row(list, container) != null && Row(list, "Retrieving data...") == null);
                 Activate(m, list, container);
                 WaitFor(() => Row(list, "b.txt") != null && Row(list, "tree") != null);
 
@@ -102,6 +103,9 @@ namespace AzureExplorer.Tests
 
                 string to = Path.Combine(local, "down");
                 Call(m, "Download", Row(list, "tree").Tag, container + "\\tree", to);
+                // The status monitor's totals count finished operations; the window must outlive their events.
+                Func<string, string> total = label => ((ToolStripStatusLabel)typeof(Main).GetField(label, Any).GetValue(m)).Text;
+                WaitFor(() => total("lblTotDownloads") == "1");
                 WaitFor(() => { try { return File.ReadAllText(Path.Combine(to, "a.txt")) == "alpha"; } catch (IOException) { return false; } });
 
                 Activate(m, list, "tree");
@@ -131,7 +135,7 @@ namespace AzureExplorer.Tests
                 yes.Start();
                 Call(m, "Delete");
                 yes.Stop();
-                WaitFor(() => !azure.BlobExists("b.txt", container, ""));
+                WaitFor(() => total("lblTotDeletes") == "1" && !azure.BlobExists("b.txt", container, ""));
                 Assert.True(azure.BlobExists("a.txt", container, "tree"));
                 Assert.Contains(azure.GetBlobContainers(), c => c.Name == container);
                 Assert.Null(CloudIndexer.Search("b", ""));
