@@ -13,7 +13,7 @@ namespace AzureExplorer.Tests
 {
     public class CloudHelperTests
     {
-        const string Table = "chtesttable";
+        static readonly string Table = "ch" + Guid.NewGuid().ToString("N").Substring(0, 12);
 
         static void ClearKey(string path)
         {
