@@ -124,8 +124,8 @@ namespace Microsoft.WindowsAzure.StorageClient
             if (item is Blob.CloudBlobDirectory)
                 return new CloudBlobDirectory(this, (Blob.CloudBlobDirectory)item);
             if (item is Blob.CloudBlockBlob)
-                return new CloudBlockBlob(this, (Blob.CloudBlob)item);
-            return new CloudBlob(this, (Blob.CloudBlob)item);
+                return new CloudBlockBlob((Blob.CloudBlob)item);
+            return new CloudBlob((Blob.CloudBlob)item);
         }
     }
 
@@ -200,14 +200,14 @@ namespace Microsoft.WindowsAzure.StorageClient
         {
             if (CloudBlobClient.IsAbsolute(name))
                 return client.GetBlobReference(name);
-            return new CloudBlob(client, inner.GetBlobReference(prefix + name.Replace('\\', '/')));
+            return new CloudBlob(inner.GetBlobReference(prefix + name.Replace('\\', '/')));
         }
 
         public CloudBlockBlob GetBlockBlobReference(string name)
         {
             if (CloudBlobClient.IsAbsolute(name))
                 return client.GetBlockBlobReference(name);
-            return new CloudBlockBlob(client, inner.GetBlockBlobReference(prefix + name.Replace('\\', '/')));
+            return new CloudBlockBlob(inner.GetBlockBlobReference(prefix + name.Replace('\\', '/')));
         }
     }
 
@@ -235,7 +235,7 @@ namespace Microsoft.WindowsAzure.StorageClient
     {
         internal readonly Blob.CloudBlob inner;
 
-        internal CloudBlob(CloudBlobClient client, Blob.CloudBlob inner)
+        internal CloudBlob(Blob.CloudBlob inner)
         {
             this.inner = inner;
             Attributes = new BlobAttributes();
@@ -298,8 +298,8 @@ namespace Microsoft.WindowsAzure.StorageClient
 
     public class CloudBlockBlob : CloudBlob
     {
-        internal CloudBlockBlob(CloudBlobClient client, Blob.CloudBlob inner)
-            : base(client, inner)
+        internal CloudBlockBlob(Blob.CloudBlob inner)
+            : base(inner)
         {
         }
     }
