@@ -722,7 +722,7 @@ namespace AzureExplorer
 
         private void mnuStripRefresh_Click(object sender, EventArgs e)
         {
-            RefreshBlob();
+            RefreshList();
         }
 
         private void mnuStripDelete_Click(object sender, EventArgs e)
@@ -740,6 +740,7 @@ namespace AzureExplorer
             {
                 RegisterNow r = new RegisterNow();
                 r.ShowDialog();
+                r.Dispose();
             }
         }
 

@@ -80,7 +80,7 @@ namespace AzureExplorer
                     DialogResult res = MessageBox.Show("Trial version expired!", Application.ProductName, MessageBoxButtons.OKCancel, MessageBoxIcon.Asterisk);
                     if (res != DialogResult.OK)
                         return false;
-                    new RegisterNow().ShowDialog();
+                    using (RegisterNow r = new RegisterNow()) r.ShowDialog();
                 }
             }
             return true;

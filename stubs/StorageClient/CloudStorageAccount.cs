@@ -1,5 +1,6 @@
 // Stand-in for the old Microsoft.WindowsAzure.StorageClient library (not served by any registry here): the account, handed on to WindowsAzure.Storage 9.3.3.
 using System;
+using System.Threading;
 using Microsoft.WindowsAzure.Storage;
 using Microsoft.WindowsAzure.StorageClient;
 using NewAccount = Microsoft.WindowsAzure.Storage.CloudStorageAccount;
@@ -14,6 +15,22 @@ namespace Microsoft.WindowsAzure
     public class CloudStorageAccount
     {
         private readonly NewAccount account;
+
+        /// <summary>
+        /// Mono's synchronous HttpWebRequest waits on work it queues to the thread pool, behind the
+        /// program's own pool tasks, one per transfer (up to 200 at once), which each make such
+        /// calls. Mono's pool stops at 200 threads and adds them one at a time, so a folder of many
+        /// blobs left every thread waiting. With .NET Framework's upper limits, and a thread at once
+        /// for each transfer and some of its requests, the pool serves them all.
+        /// Mono also sends a DELETE with no length set in a way that can fail after the service has
+        /// carried it out; the served package then retries it and reports 404. A DELETE has no body.
+        /// </summary>
+        static CloudStorageAccount()
+        {
+            ThreadPool.SetMaxThreads(32767, 1000);
+            ThreadPool.SetMinThreads(250, 250);
+            OperationContext.GlobalSendingRequest += (sender, e) => { if (e.Request.Method == "DELETE") e.Request.ContentLength = 0; };
+        }
 
         private CloudStorageAccount(NewAccount account)
         {

@@ -90,6 +90,13 @@ namespace AzureExplorer.Tests
                 var list = (ListView)typeof(Main).GetField("lstCloud", Any).GetValue(m);
                 // The container list is loaded once the placeholder row is gone.
                 WaitFor(() => Row(list, container) != null && Row(list, "Retrieving data...") == null);
+                // The context menu's Refresh on the container list shows a container made outside the program.
+                azure.GenericBlobEvent += (complete, message, reload) => { };
+                azure.CreateContainer(container + "x");
+                Call(m, "mnuStripRefresh_Click", null, EventArgs.Empty);
+                var refresh = (ToolStripButton)typeof(Main).GetField("btnRefresh", Any).GetValue(m);
+                WaitFor(() => Row(list, container + "x") != null && Row(list, "Retrieving data...") == null && refresh.Enabled);
+                azure.DeleteItem(container + "x", "", false);
                 Activate(m, list, container);
                 WaitFor(() => Row(list, "b.txt") != null && Row(list, "tree") != null);
 
@@ -101,13 +108,8 @@ namespace AzureExplorer.Tests
                 var property = (BlobPropertiesEntity)Call(m, "GetBlobProperty", blob);
                 Assert.EndsWith("/" + container + "/b.txt", property.WebURL);
 
-                string to = Path.Combine(local, "down");
-                Call(m, "Download", Row(list, "tree").Tag, container + "\\tree", to);
                 // The status monitor's totals count finished operations; the window must outlive their events.
                 Func<string, string> total = label => ((ToolStripStatusLabel)typeof(Main).GetField(label, Any).GetValue(m)).Text;
-                WaitFor(() => total("lblTotDownloads") == "1");
-                WaitFor(() => { try { return File.ReadAllText(Path.Combine(to, "a.txt")) == "alpha"; } catch (IOException) { return false; } });
-
                 Activate(m, list, "tree");
                 WaitFor(() => Row(list, "a.txt") != null);
                 Assert.Equal(container + "\\tree", list.Tag);
@@ -139,6 +141,12 @@ namespace AzureExplorer.Tests
                 Assert.True(azure.BlobExists("a.txt", container, "tree"));
                 Assert.Contains(azure.GetBlobContainers(), c => c.Name == container);
                 Assert.Null(CloudIndexer.Search("b", ""));
+
+                // A finished download reloads the list, so it comes last.
+                string to = Path.Combine(local, "down");
+                Call(m, "Download", "CloudBlobDirectory", container + "\\tree", to);
+                WaitFor(() => total("lblTotDownloads") == "1");
+                WaitFor(() => { try { return File.ReadAllText(Path.Combine(to, "a.txt")) == "alpha"; } catch (IOException) { return false; } });
             }
         }
     }

@@ -29,9 +29,9 @@ namespace AzureExplorer.Tests
             File.WriteAllBytes(Path.Combine(local, "tree", "sub", "b.bin"), Enumerable.Range(0, 300000).Select(i => (byte)i).ToArray());
         }
 
-        static void WaitFor(Func<bool> done)
+        static void WaitFor(Func<bool> done, int seconds = 30)
         {
-            for (int i = 0; i < 300 && !done(); i++)
+            for (int i = 0; i < seconds * 10 && !done(); i++)
                 Thread.Sleep(100);
             Assert.True(done());
         }
@@ -83,12 +83,52 @@ namespace AzureExplorer.Tests
             UploadTree();
             string to = Path.Combine(local, "down");
             Directory.CreateDirectory(to);
+            // A download replaces a longer file of the same name.
+            File.WriteAllText(Path.Combine(to, "a.txt"), new string('z', 200));
             azure.DownloadBlockBlob(container + "\\tree\\sub\\b.bin", Path.Combine(to, "b.bin"));
             azure.DownloadBlob("http://127.0.0.1:10000/devstoreaccount1/" + container + "/tree/a.txt", Path.Combine(to, "a.txt"));
             WaitFor(() => statuses.Count(s => s.StartsWith("Download Complete")) >= 2);
             Thread.Sleep(300);
             Assert.Equal(File.ReadAllBytes(Path.Combine(local, "tree", "sub", "b.bin")), File.ReadAllBytes(Path.Combine(to, "b.bin")));
             Assert.Equal("alpha", File.ReadAllText(Path.Combine(to, "a.txt")));
+        }
+
+        [Fact]
+        public void FolderOfManyBlobsDownloadsAndFreesItsTransferSlots()
+        {
+            // 190 downloads at once, each a pool task making blocking calls, then uploads past the provider's 200 slots.
+            Assert.True(azure.CreateContainer(container));
+            CloudBlobContainer blobs = AzureAccount.GetDevelopmentStorageAccount().CreateCloudBlobClient().GetContainerReference(container);
+            for (int i = 0; i < 190; i++)
+                using (BlobStream writer = blobs.GetBlobReference("many\\f" + i + ".txt").OpenWrite())
+                    writer.Write(System.Text.Encoding.UTF8.GetBytes("file " + i), 0, ("file " + i).Length);
+            string to = Path.Combine(local, "many");
+            Directory.CreateDirectory(to);
+            foreach (IListBlobItem item in azure.GetBlobContainerItems(container + "\\many"))
+                azure.DownloadBlob(Uri.UnescapeDataString(item.Uri.AbsoluteUri), Path.Combine(to, item.Uri.Segments.Last()));
+            WaitFor(() => statuses.Count(s => s == "event Done") == 190, 120);
+            Assert.All(Enumerable.Range(0, 190), i => Assert.Equal("file " + i, File.ReadAllText(Path.Combine(to, "f" + i + ".txt"))));
+            for (int i = 0; i < 20; i++)
+                azure.UploadBlob(Path.Combine(to, "f" + i + ".txt"), container, "again", false, false, false);
+            WaitFor(() => statuses.Count(s => s == "event Done") == 210);
+            Assert.Equal(20, azure.GetBlobContainerItems(container + "\\again").Count());
+        }
+
+        [Fact]
+        public void SeveralNonEmptyContainersDeletedTogetherAllGo()
+        {
+            string[] containers = Enumerable.Range(0, 4).Select(i => container + i).ToArray();
+            foreach (string name in containers)
+            {
+                Assert.True(azure.CreateContainer(name));
+                azure.UploadBlob(Path.Combine(local, "tree", "a.txt"), name, "", false, false, false);
+                azure.UploadBlob(Path.Combine(local, "tree", "a.txt"), name, "tree", false, false, false);
+            }
+            WaitFor(() => statuses.Count(s => s.StartsWith("Upload Complete")) == 8 && azure.AllTasksCompleted());
+            foreach (string name in containers)
+                azure.DeleteItem(name, "", true);
+            WaitFor(() => !azure.GetBlobContainers().Any(c => containers.Contains(c.Name)));
+            Assert.Equal(8, statuses.Count(s => s.StartsWith("Delete Deleted")));
         }
 
         [Fact]

@@ -14,6 +14,7 @@ namespace AzureExplorer.Tests
     public class VendorTests
     {
         readonly List<string> seen = new List<string>();
+        readonly List<Form> answered = new List<Form>();
 
         // Answers the modal message boxes and RegisterNow forms in the order they open, noting each message text or form name.
         Timer Answer(params DialogResult[] answers)
@@ -26,6 +27,7 @@ namespace AzureExplorer.Tests
                 Form f = Application.OpenForms.Cast<Form>().LastOrDefault(x => x.Visible && x.Modal && (x is RegisterNow || x.GetType().Name == "MessageBoxForm"));
                 if (f == null || f == last || i >= answers.Length) return;
                 last = f;
+                answered.Add(f);
                 FieldInfo text = f.GetType().GetField("msgbox_text", BindingFlags.NonPublic | BindingFlags.Instance);
                 seen.Add(text != null ? (string)text.GetValue(f) : f.Name);
                 f.DialogResult = answers[i++];
@@ -85,6 +87,11 @@ namespace AzureExplorer.Tests
                 using (Answer(DialogResult.OK, DialogResult.Cancel, DialogResult.Cancel))
                     Assert.False((bool)typeof(Program).GetMethod("ValidateRegistration", BindingFlags.NonPublic | BindingFlags.Static).Invoke(null, null));
                 Assert.Equal(new[] { "Trial version expired!", "RegisterNow", "Trial version expired!" }, seen);
+                // A closed RegisterNow left to the finalizer brings the program down, here and from the Help menu.
+                using (var m = new Main())
+                using (Answer(DialogResult.Cancel))
+                    typeof(Main).GetMethod("toolStripMenuItem11_Click", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(m, new object[] { null, EventArgs.Empty });
+                Assert.True(answered.OfType<RegisterNow>().Count() == 2 && answered.OfType<RegisterNow>().All(r => r.IsDisposed));
             }
             finally
             {

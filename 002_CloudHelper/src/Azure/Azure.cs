@@ -18,6 +18,7 @@ namespace CloudHelper.Azure
         private CancellationTokenSource[] uploadTokenSource = new CancellationTokenSource[200];
         internal delegate void UploadBlobStreamDelegate(CloudBlob blob, string sourceFile);
         private ArrayList DeleteTasks = new ArrayList();
+        private ArrayList DeleteContainers = new ArrayList();
         public override event UploadStatusDelegate UploadStatus;
         public override event GeneralBlobDelegate GenericBlobEvent;
         public override void InitializeProvider(CloudAccount cloudAccount)
@@ -43,6 +44,7 @@ namespace CloudHelper.Azure
             int FreeThread = GetFreeUploadThread();
             uploadTokenSource[FreeThread] = new CancellationTokenSource();
             uploadTasks[FreeThread] = Task.Factory.StartNew(() => DownloadBlobStream(FreeThread, blob, to), uploadTokenSource[FreeThread].Token);
+            uploadTasks[FreeThread].ContinueWith((tsk) => FreeCompletedTasks(FreeThread));
 
         }
         /// <summary>
@@ -57,6 +59,7 @@ namespace CloudHelper.Azure
             int FreeThread = GetFreeUploadThread();
             uploadTokenSource[FreeThread] = new CancellationTokenSource();
             uploadTasks[FreeThread] = Task.Factory.StartNew(() => DownloadBlockBlobStream(FreeThread, blob, to), uploadTokenSource[FreeThread].Token);
+            uploadTasks[FreeThread].ContinueWith((tsk) => FreeCompletedTasks(FreeThread));
 
         }
 
@@ -397,15 +400,24 @@ namespace CloudHelper.Azure
         }
         private void DeletionComplete(string deleteContainer, int taskId,bool showStatus)
         {
+            // Every container handed in goes once the last deletion task has ended.
+            string[] deleteContainers = null;
             lock (DeleteTasks.SyncRoot)
             {
                 DeleteTasks.Remove(taskId);
-            }
-            if (DeleteTasks.Count == 0)
-            {
-                if (deleteContainer != "")
+                if (deleteContainer != "" && !DeleteContainers.Contains(deleteContainer))
+                    DeleteContainers.Add(deleteContainer);
+                if (DeleteTasks.Count == 0)
                 {
-                    CloudBlobContainer blobContainer = blobClient.GetContainerReference(deleteContainer);
+                    deleteContainers = (string[])DeleteContainers.ToArray(typeof(string));
+                    DeleteContainers.Clear();
+                }
+            }
+            if (deleteContainers != null)
+            {
+                foreach (string container in deleteContainers)
+                {
+                    CloudBlobContainer blobContainer = blobClient.GetContainerReference(container);
                     blobContainer.Delete();
                 }
                 GenericBlobEvent(true, "Done",true);
@@ -521,7 +533,7 @@ namespace CloudHelper.Azure
             else
                 tmpFileName = destFile;
 
-            using (FileStream reader = System.IO.File.OpenWrite(tmpFileName))
+            using (FileStream reader = System.IO.File.Create(tmpFileName))
             {
                 long length = blob.Properties.Length;
                 UploadStatus(SeqId, "Download", blob.Uri.AbsoluteUri, destFile, reader.Length, length, "In Progress");
@@ -577,7 +589,7 @@ namespace CloudHelper.Azure
             else
                 tmpFileName = destFile;
 
-            using (FileStream reader = System.IO.File.OpenWrite(tmpFileName))
+            using (FileStream reader = System.IO.File.Create(tmpFileName))
             {
 
                 long length = blob.Properties.Length;
