@@ -101,7 +101,10 @@ namespace AzureExplorer.Tests
             CloudBlobContainer blobs = AzureAccount.GetDevelopmentStorageAccount().CreateCloudBlobClient().GetContainerReference(container);
             for (int i = 0; i < 190; i++)
                 using (BlobStream writer = blobs.GetBlobReference("many\\f" + i + ".txt").OpenWrite())
-                    writer.Write(System.Text.Encoding.UTF8.GetBytes("file " + i), 0, ("file " + i).Length);
+                {
+                    byte[] text = System.Text.Encoding.UTF8.GetBytes("file " + i);
+                    writer.Write(text, 0, text.Length);
+                }
             string to = Path.Combine(local, "many");
             Directory.CreateDirectory(to);
             foreach (IListBlobItem item in azure.GetBlobContainerItems(container + "\\many"))
