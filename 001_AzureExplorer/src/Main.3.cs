@@ -451,6 +451,15 @@ namespace AzureExplorer
             {
                 if (e.Button == MouseButtons.Right)
                 {
+                    // A right-click selects the row under it before the menu opens, as the list does
+                    // on Windows; under Mono the list selects it only after this event.
+                    ListViewItem hit = lstCloud.HitTest(lstCloud.PointToClient(Control.MousePosition)).Item;
+                    if (hit != null && !hit.Selected)
+                    {
+                        lstCloud.SelectedItems.Clear();
+                        hit.Selected = true;
+                    }
+
                     // The first four context menu items are enabled only for a right-click over an
                     // item while something is selected. Every other path disables them. The strip
                     // must have at least four items.

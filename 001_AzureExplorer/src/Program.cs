@@ -37,6 +37,9 @@ namespace AzureExplorer
             // Runs only after the banner dialog closes; on failure the main form is never run.
             if (!ValidateRegistration())
             {
+                // The form built above already shows its tray icon, so it is disposed here rather than
+                // left to the finalizer.
+                main.Dispose();
                 Application.Exit();
                 return;
             }

@@ -44,14 +44,17 @@ namespace AzureExplorer
 
         private void bgWorker_RunWorkerCompleted(object sender, RunWorkerCompletedEventArgs e)
         {
+            // The box below is owned by this form; this form stops being topmost first, so the box is
+            // never stacked behind it.
+            this.TopMost = false;
             if (e.Error != null)
             {
                 ErrorHandler.HandleException(e.Error, new StackTrace().GetFrame(0).GetMethod().Name);
-                MessageBox.Show(e.Error.Message, Application.ProductName, MessageBoxButtons.OK, MessageBoxIcon.Error);
+                MessageBox.Show(this, e.Error.Message, Application.ProductName, MessageBoxButtons.OK, MessageBoxIcon.Error);
             }
             else
             {
-                MessageBox.Show((string)e.Result, Application.ProductName, MessageBoxButtons.OK, MessageBoxIcon.Information);
+                MessageBox.Show(this, (string)e.Result, Application.ProductName, MessageBoxButtons.OK, MessageBoxIcon.Information);
             }
             this.Close();
         }

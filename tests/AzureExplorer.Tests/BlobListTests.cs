@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Concurrent;
+using System.Drawing;
 using System.IO;
 using System.Linq;
 using System.Reflection;
@@ -97,8 +98,22 @@ namespace AzureExplorer.Tests
                 var refresh = (ToolStripButton)typeof(Main).GetField("btnRefresh", Any).GetValue(m);
                 WaitFor(() => Row(list, container + "x") != null && Row(list, "Retrieving data...") == null && refresh.Enabled);
                 azure.DeleteItem(container + "x", "", false);
+                // The first right-click on a row that is not selected selects it and enables the menu's items;
+                // one on empty space, below the container's few rows, leaves them disabled.
+                var menu = (ContextMenuStrip)typeof(Main).GetField("mnuStrip", Any).GetValue(m);
+                Func<Point, bool> rightClick = at =>
+                {
+                    Cursor.Position = list.PointToScreen(at);
+                    Call(m, "lstCloud_MouseDown", list, new MouseEventArgs(MouseButtons.Right, 1, at.X, at.Y, 0));
+                    return menu.Items[0].Enabled && menu.Items[3].Enabled;
+                };
+                list.SelectedItems.Clear();
+                Row(list, container).EnsureVisible();
+                Rectangle bounds = Row(list, container).Bounds;
+                Assert.True(rightClick(new Point(bounds.X + 5, bounds.Y + bounds.Height / 2)) && Row(list, container).Selected);
                 Activate(m, list, container);
                 WaitFor(() => Row(list, "b.txt") != null && Row(list, "tree") != null);
+                Assert.False(rightClick(new Point(5, list.ClientSize.Height - 5)));
 
                 ListViewItem blob = Row(list, "b.txt");
                 Assert.Equal(new[] { "b.txt", "5 Byte", "CloudBlockBlob" }, new[] { blob.Text, blob.SubItems[1].Text, blob.SubItems[3].Text });

@@ -14,9 +14,9 @@ namespace AzureExplorer.Tests
     public class VendorTests
     {
         readonly List<string> seen = new List<string>();
-        readonly List<Form> answered = new List<Form>();
+        readonly List<Form> answered = new List<Form>(), owners = new List<Form>();
 
-        // Answers the modal message boxes and RegisterNow forms in the order they open, noting each message text or form name.
+        // Answers the modal message boxes and RegisterNow forms in the order they open, noting each message text or form name and owner.
         Timer Answer(params DialogResult[] answers)
         {
             int i = 0;
@@ -28,6 +28,7 @@ namespace AzureExplorer.Tests
                 if (f == null || f == last || i >= answers.Length) return;
                 last = f;
                 answered.Add(f);
+                owners.Add(f.Owner);
                 FieldInfo text = f.GetType().GetField("msgbox_text", BindingFlags.NonPublic | BindingFlags.Instance);
                 seen.Add(text != null ? (string)text.GetValue(f) : f.Name);
                 f.DialogResult = answers[i++];
@@ -48,12 +49,14 @@ namespace AzureExplorer.Tests
             return seen;
         }
 
-        string RunTask(string task)
+        // Runs a Help menu handler, which shows the topmost progress window; its box must stack in front of it.
+        string RunTask(string handler)
         {
             seen.Clear();
-            using (var form = new frmProcessing { TaskName = task })
+            using (var m = new Main())
             using (Answer(DialogResult.OK))
-                form.ShowDialog();
+                typeof(Main).GetMethod(handler, BindingFlags.NonPublic | BindingFlags.Instance).Invoke(m, new object[] { null, EventArgs.Empty });
+            Assert.True(owners.Last() is frmProcessing p && !p.TopMost);
             return seen.Single();
         }
 
@@ -107,9 +110,9 @@ namespace AzureExplorer.Tests
             try
             {
                 VendorServiceClient.LatestVersion = current.ToString();
-                Assert.Equal("Your version " + current + " is up to date.", RunTask("Update"));
+                Assert.Equal("Your version " + current + " is up to date.", RunTask("toolStripMenuCheckForUpdate_Click"));
                 VendorServiceClient.LatestVersion = (current.Major + 1) + ".2.0.0";
-                Assert.Equal("A newer version " + (current.Major + 1) + ".2.0.0 is available.", RunTask("Update"));
+                Assert.Equal("A newer version " + (current.Major + 1) + ".2.0.0 is available.", RunTask("toolStripMenuCheckForUpdate_Click"));
             }
             finally
             {
@@ -123,11 +126,15 @@ namespace AzureExplorer.Tests
             string log = Path.Combine("Log", "Error.Log"), folder = VendorServiceClient.ErrorReportFolder;
             if (File.Exists(log)) File.Delete(log);
             if (Directory.Exists(folder)) Directory.Delete(folder, true);
-            Assert.Equal("There is nothing to report.", RunTask("Error"));
+            Assert.Equal("There is nothing to report.", RunTask("sendErrorReportToolStripMenuItem_Click"));
             Assert.False(Directory.Exists(folder));
 
             ErrorHandler.HandleException(new Exception("vendor test fault"), "VendorTests");
-            Assert.Equal("The error report has been sent. Thank you.", RunTask("Error"));
+            // A file where the report folder goes makes the send fail; the error is shown instead.
+            File.WriteAllText(folder, "");
+            Assert.Contains(folder, RunTask("sendErrorReportToolStripMenuItem_Click"));
+            File.Delete(folder);
+            Assert.Equal("The error report has been sent. Thank you.", RunTask("sendErrorReportToolStripMenuItem_Click"));
             Assert.Equal(File.ReadAllText(log), File.ReadAllText(Directory.GetFiles(folder).Single()));
         }
     }
