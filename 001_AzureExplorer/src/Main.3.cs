@@ -465,8 +465,7 @@ namespace AzureExplorer
                     // must have at least four items.
                     if (lstCloud.SelectedItems.Count > 0)
                     {
-                        ListViewHitTestInfo info = lstCloud.HitTest(lstCloud.PointToClient(Control.MousePosition));
-                        if (info.Item != null)
+                        if (hit != null)
                         {
                             mnuStrip.Items[0].Enabled = true;
                             mnuStrip.Items[1].Enabled = true;
