@@ -165,7 +165,7 @@ namespace AzureExplorer.Tests
             ConcurrentQueue<string> done = new ConcurrentQueue<string>();
             operations.UploadStatus += (id, op, from, to, size, sent, status) => done.Enqueue(status + " " + sent);
             operations.Upload(Path.Combine(local, "tree", "a.txt"), container);
-            WaitFor(() => done.Contains("Complete 5"));
+            WaitFor(() => done.Count(s => s == "Complete 5") == 2);
             Assert.Contains(operations.GetContainers(), c => c.Name == container);
             Assert.Equal(new[] { "CloudBlockBlob:a.txt" }, Names(operations.GetContainerItems(container)));
         }
