@@ -134,9 +134,9 @@ namespace AzureExplorer
                 {
                     item.ImageKey = "FilesIcon";
                 }
-                else if (filetype == "CloudBlobDirectory")
+                else if (filetype == "Folder")
                 {
-                    item.ImageKey = ":Folder:";
+                    item.ImageKey = ":FOLDERCLOSED:";
                 }
                 else
                 {
@@ -551,10 +551,11 @@ namespace AzureExplorer
                         string fileType = itemName.Substring(itemName.LastIndexOf(".") + 1, itemName.Length - itemName.LastIndexOf(".") - 1);
                         string url = blob.Uri.ToString();
                         // Blobs of length 0 or less are deleted from storage here instead of being
-                        // downloaded.
+                        // downloaded. DeleteItem takes the blob's path in its container; its URL
+                        // would name the whole container for deletion.
                         if (blob.Attributes.Properties.Length <= 0)
                         {
-                            DeleteItem(url, blob.GetType().Name);
+                            DeleteItem(containerName + "\\" + System.Web.HttpUtility.UrlDecode(itemName), blob.GetType().Name);
                         }
                         else
                         {
@@ -566,7 +567,10 @@ namespace AzureExplorer
                         CloudBlobDirectory blob = (CloudBlobDirectory)blobitem;
                         string itemName = blob.Uri.Segments[blob.Uri.Segments.Length - 1].ToString();
                         string url = blob.Uri.ToString();
-                        Download("CloudBlobDirectory", itemName, downloadLocation);
+                        // As Download's own folders: the folder's path in the container, mirrored
+                        // under the download location.
+                        string folderName = System.Web.HttpUtility.UrlDecode(itemName).Replace("/", "");
+                        Download("CloudBlobDirectory", containerName + "\\" + folderName, Path.Combine(downloadLocation, folderName));
                     }
                     else if (blobitem.GetType().Name == "CloudBlob")
                     {
@@ -576,11 +580,11 @@ namespace AzureExplorer
                         string url = blob.Uri.ToString();
                         if (blob.Attributes.Properties.Length <= 0)
                         {
-                            DeleteItem(url, blob.GetType().Name);
+                            DeleteItem(containerName + "\\" + System.Web.HttpUtility.UrlDecode(itemName), blob.GetType().Name);
                         }
                         else
                         {
-                            Download("CloudBlob", itemName, downloadLocation);
+                            Download("CloudBlob", blob.Uri.Segments[blob.Uri.Segments.Length - 2].ToString() + itemName, Path.Combine(downloadLocation, itemName));
                         }
                     }
                 }
@@ -906,7 +910,10 @@ namespace AzureExplorer
                 ExistInexes = true;
             }
             catch (NullReferenceException)
-            { }
+            {
+                // No account is selected in cmbAccounts.
+                MessageBox.Show("Please select a cloud Account");
+            }
             catch (Exception ex)
             {
                 ErrorHandler.HandleException (ex,new StackTrace().GetFrame(0).GetMethod().Name);  

@@ -40,14 +40,14 @@ namespace AzureExplorer
         {
             try
             {
-                // Search runs off the UI thread, so every control change goes through Invoke. The
-                // account name must be set on CloudIndexer before Search is called.
-                toolStripCloudBlob.Invoke(new MethodInvoker(delegate { CloudIndexer.AccountName = cmbAccounts.SelectedItem.ToString(); })); 
+                // Search runs off the UI thread, so every control is read and changed through
+                // Invoke. The account name must be set on CloudIndexer before Search is called.
+                string searchPattern = "", searchPath = "";
+                toolStripCloudBlob.Invoke(new MethodInvoker(delegate { CloudIndexer.AccountName = cmbAccounts.SelectedItem.ToString(); searchPattern = txtSearch.Text; searchPath = lstCloud.Tag.ToString(); })); 
                 panel5.Invoke(new MethodInvoker(delegate { panel5.Controls.Add(lstSearch); lstCloud.Visible = false; lstSearch.Visible = true; }));
                 lstSearch.Invoke(new MethodInvoker(delegate { lstSearch.Items.Clear(); })); 
 
-                string searchPattern = txtSearch.Text;
-                DataView dataView = CloudIndexer.Search(searchPattern, lstCloud.Tag.ToString());
+                DataView dataView = CloudIndexer.Search(searchPattern, searchPath);
                 // When the indexer returns null, the search list stays shown and empty, and the
                 // cloud list stays hidden until Clear is pressed.
                 if (dataView == null)

@@ -230,10 +230,10 @@ namespace AzureExplorer
 
         private void LoadQueues()
         {
-
+            // The placeholder is created before the try so that the finally block can remove it.
+            var iQItem = new ListViewItem("Retrieving data...", 1);
             try
             {
-                var iQItem = new ListViewItem("Retrieving data...", 1);
                 MethodInvoker inv = delegate
                 {
                     btnDeleteQ.Enabled = btnRefreshQ.Enabled = btnNewQ.Enabled = false;
@@ -268,14 +268,6 @@ namespace AzureExplorer
                     }
                 };
                 lstQueue.Invoke(inv1);
-                MethodInvoker inv2 = delegate
-                {
-                    lstQueue.Items.Remove(iQItem);
-                    lstQueue.EndUpdate();
-                    lstQueue.Update();
-                    lstQueue.Refresh();
-                    btnDeleteQ.Enabled = btnRefreshQ.Enabled = btnNewQ.Enabled = true;
-                }; lstQueue.Invoke(inv2);
             } catch (System.Net.WebException wex)
             {
                 MessageBox.Show(wex.Message, Application.ProductName);
@@ -284,6 +276,19 @@ namespace AzureExplorer
             {
                 ErrorHandler.HandleException(exc, new StackTrace().GetFrame(0).GetMethod().Name);
                 MessageBox.Show(exc.Message, Application.ProductName);
+            }
+            finally
+            {
+                // The placeholder is removed, EndUpdate is called and the queue buttons are
+                // re-enabled on every path, including failure.
+                MethodInvoker inv2 = delegate
+                {
+                    lstQueue.Items.Remove(iQItem);
+                    lstQueue.EndUpdate();
+                    lstQueue.Update();
+                    lstQueue.Refresh();
+                    btnDeleteQ.Enabled = btnRefreshQ.Enabled = btnNewQ.Enabled = true;
+                }; lstQueue.Invoke(inv2);
             }
         }
         private void RefreshQueue()
@@ -489,8 +494,7 @@ namespace AzureExplorer
                         string queueName = lstQueue.SelectedItems[0].Text;
                         if (MessageBox.Show("All messages will be deleted from queue. \r\n Do you want to continue?", Application.ProductName, MessageBoxButtons.OKCancel, MessageBoxIcon.Warning) == DialogResult.OK)
                         {
-                            // Exceptions from DeleteAllMessage are rethrown inside this task, not
-                            // into this handler.
+                            // DeleteAllMessage runs on this task and shows its own errors.
                             Task.Factory.StartNew(() => DeleteAllMessage(queueName));
                         }
                     }
@@ -569,8 +573,14 @@ namespace AzureExplorer
                 // or empty name returns before any control is touched.
                 var Messages = queueProvider.LoadMessages(QueueName);
                 var iMItem = new ListViewItem("Retrieving data...", 1);
+                // A load for a queue that is no longer selected leaves the list to the load of the
+                // queue that is.
+                bool current = false;
                 MethodInvoker inv = delegate
                 {
+                    if (lstQueue.SelectedItems.Count == 0 || lstQueue.SelectedItems[0].Text != QueueName)
+                        return;
+                    current = true;
                     this.btnNewMsg.Enabled = this.btnDeleteMsg.Enabled = this.btnRefreshMsg.Enabled = this.btnUploadMsg.Enabled = this.btnDownloadMsg.Enabled = this.btnViewMessage.Enabled = this.btnDeleteAllMsg.Enabled = false;
                     this.toolStripCloudQueue.Refresh();
                     lstQMsg.Items.Clear();
@@ -583,6 +593,8 @@ namespace AzureExplorer
                 lstQMsg.Invoke(inv);
                 MethodInvoker inv1 = delegate
                 {
+                    if (lstQueue.SelectedItems.Count == 0 || lstQueue.SelectedItems[0].Text != QueueName)
+                        return;
                     foreach (CloudQueueMessage q in Messages)
                     {
                         item = new ListViewItem(q.Id, 3);
@@ -602,6 +614,8 @@ namespace AzureExplorer
                 lstQMsg.Invoke(inv1);
                 MethodInvoker inv2 = delegate
                 {
+                    if (!current)
+                        return;
                     lstQMsg.Items.Remove(iMItem);
                     lstQMsg.EndUpdate();
                     lstQMsg.Update();
@@ -695,9 +709,10 @@ namespace AzureExplorer
                 queueProvider.DeleteAllMessages(queueName);
                 LoadMessages(queueName);
             }
-            catch (Exception)
+            catch (Exception ex)
             {
-                throw;
+                ErrorHandler.HandleException(ex, new StackTrace().GetFrame(0).GetMethod().Name);
+                MessageBox.Show(ex.Message, Application.ProductName);
             }
         }
         #endregion
@@ -829,7 +844,15 @@ namespace AzureExplorer
             // starts only after the delete returns.
             Task.Factory.StartNew(() =>
                                       {
-                                          tableProvider.DeleteTable(tableName);
+                                          try
+                                          {
+                                              tableProvider.DeleteTable(tableName);
+                                          }
+                                          catch (Exception ex)
+                                          {
+                                              ErrorHandler.HandleException(ex, new StackTrace().GetFrame(0).GetMethod().Name);
+                                              MessageBox.Show(ex.Message, Application.ProductName);
+                                          }
                                           LoadTable();
                                       }).ContinueWith(t => { }, CancellationToken.None, TaskContinuationOptions.OnlyOnFaulted, TaskScheduler.FromCurrentSynchronizationContext());
         }

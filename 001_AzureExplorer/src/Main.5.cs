@@ -267,11 +267,13 @@ namespace AzureExplorer
         {
             // The continuation runs only if the load task faults.
             // FromCurrentSynchronizationContext needs a current context, so this must be called
-            // from the UI thread.
+            // from the UI thread, which also reads the query and row limit.
+            string query = EntityQuery();
+            int maxRecords = EntityMaxRecords();
             Task.Factory.StartNew(() =>
             {
 
-                this.LoadEntities(tablename, EntityQuery(), EntityMaxRecords());
+                this.LoadEntities(tablename, query, maxRecords);
             }).ContinueWith(action =>
             {
             }, CancellationToken.None, TaskContinuationOptions.OnlyOnFaulted, TaskScheduler.FromCurrentSynchronizationContext());
@@ -362,9 +364,9 @@ namespace AzureExplorer
             catch (Exception ex)
             {
                 ErrorHandler.HandleException(ex, new StackFrame().GetMethod().Name);
-                ChangeStatus(true, "Creation of " + e.Label + " queue failed.",
+                ChangeStatus(true, "Creation of " + e.Label + " table failed.",
                               false);
-                RefreshQueue();
+                RefreshTable();
             }
             finally
             {
@@ -536,10 +538,13 @@ namespace AzureExplorer
             {
                 if (this.lstTable.SelectedItems.Count > 0)
                 {
-                    // The table name is read here on the UI thread before the worker starts.
+                    // The table name, query and row limit are read here on the UI thread before the
+                    // worker starts.
                     string tableName = this.lstTable.SelectedItems[0].Text;
+                    string query = EntityQuery();
+                    int maxRecords = EntityMaxRecords();
                     Task.Factory.StartNew(() =>
-                     LoadEntities(tableName, EntityQuery(), EntityMaxRecords())).ContinueWith(action =>
+                     LoadEntities(tableName, query, maxRecords)).ContinueWith(action =>
                      {
                      },
                      CancellationToken.None,

@@ -607,6 +607,8 @@ namespace AzureExplorer
                     btnRefresh.Enabled = false;
                 }));
 
+                // The flag is worked out afresh for the account being listed.
+                ExistInexes = false;
                 foreach (CloudBlobContainer container in cloudProvider.GetBlobContainers())
                 {
                     #region For each container
@@ -684,6 +686,9 @@ namespace AzureExplorer
             catch (Exception ex)
             {
                 ErrorHandler.HandleException(ex, new System.Diagnostics.StackTrace().GetFrame(0).GetMethod().Name);
+                // The placeholder goes and Refresh comes back, so the listing can be tried again.
+                ShowHideLoadImage(false);
+                toolStripCloudBlob.BeginInvoke(new MethodInvoker(() => btnRefresh.Enabled = true));
             }
         }
 

@@ -145,10 +145,10 @@ namespace AzureExplorer
                 teprogressbar.Parent = pListView;
                 teprogressbar.SetBounds(rectangle.X + 10, rectangle.Y, rectangle.Width, rectangle.Height - 2);
                 teprogressbar.Visible = true;
-                // Both bounds must fit in an Int32. A larger size makes Convert throw, and the
-                // catch below logs it with no bar added.
-                teprogressbar.Minimum = Convert.ToInt32(minvalue);
-                teprogressbar.Maximum = Convert.ToInt32(maxvalue);
+                // Both bounds must fit in an Int32, so a size past its range is counted in steps of
+                // (size / Int32.MaxValue + 1) bytes, the same steps UpdateStatus moves the bar by.
+                teprogressbar.Minimum = Convert.ToInt32(minvalue / (maxvalue / int.MaxValue + 1));
+                teprogressbar.Maximum = Convert.ToInt32(maxvalue / (maxvalue / int.MaxValue + 1));
                 this.lstStatastics.AddEmbeddedControl(teprogressbar, ColumnIndex, ItemIndex);
             }
             catch (Exception ex)
@@ -222,6 +222,10 @@ namespace AzureExplorer
                                                                              uploadedsize, totalsize,
                                                                              (Operation == "Download"));
                                                  }));
+                    // A transfer whose first report is already final, such as an empty file's
+                    // upload, ends its new row at once, so the row does not keep its Id.
+                    if (Id != -1 && (Status == "Cancelled" || Status == "Complete" || Status == "Deleted"))
+                        UpdateStatus(Id, Operation, From, To, totalsize, uploadedsize, Status);
                 }
                 else
                 {
@@ -238,7 +242,7 @@ namespace AzureExplorer
                                                              ProgressBar;
                                                          //progressbar
                                                          selectedprogressbar.Value =
-                                                             Convert.ToInt32(uploadedsize);
+                                                             Convert.ToInt32(uploadedsize / (totalsize / int.MaxValue + 1));
                                                          // Only these three statuses end a row. Any other
                                                          // status text leaves the bar and the Cancel link in
                                                          // place.

@@ -87,8 +87,8 @@ namespace CloudHelper
                             else
                             {
                                 // A false result from StartIndexing becomes an exception carrying
-                                // the indexer's Error text, which the catch below turns into a
-                                // false return.
+                                // the indexer's Error text, which the catch below logs and turns
+                                // into a false return.
                                 throw (new System.Exception(objIndex_File.Error));
                             }
                             OperationInProgress = false;
@@ -96,6 +96,7 @@ namespace CloudHelper
                         }
                         catch (System.Exception exc)
                         {
+                            ErrorHandler.HandleException(exc, new StackTrace().GetFrame(0).GetMethod().Name);
                             OperationInProgress = false;
                             return false;
                         }
@@ -135,10 +136,15 @@ namespace CloudHelper
                         DeleteFileIndex objDelete_File = new DeleteFileIndex();
                         objDelete_File.IndexLocation = APP_DATA_PATH+"\\" + AccountName + "_Index";
                         objDelete_File.FileFullPath = FileFullName;
-                        // The flag is cleared before Delete runs on the index, so the delete
-                        // itself is not covered by the flag.
-                        OperationInProgress = false;
-                        return objDelete_File.Delete();
+                        // The flag is cleared only once Delete has finished with the index.
+                        try
+                        {
+                            return objDelete_File.Delete();
+                        }
+                        finally
+                        {
+                            OperationInProgress = false;
+                        }
                     }
                 }
             }

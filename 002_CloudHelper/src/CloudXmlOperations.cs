@@ -26,7 +26,9 @@ namespace CloudHelper
                 dsXML.ReadXml(new StringReader(File.ReadAllText(FULL_FILE_PATH)));
                 CloudXMLEntity cxe;
                 // Tables[0] holds the Account rows and exists only if the file contains at least
-                // one Account.
+                // one Account; a file left with none lists no names.
+                if (dsXML.Tables.Count == 0)
+                    return entities;
                 foreach (DataRow dr in dsXML.Tables[0].Rows)
                 {
                     cxe = new CloudXMLEntity();
@@ -61,6 +63,9 @@ namespace CloudHelper
                     DataSet dsXML = new DataSet();
 
                     dsXML.ReadXml(new StringReader(File.ReadAllText(FULL_FILE_PATH)));
+                    // A file left with no Account has no table, and gives the empty entity.
+                    if (dsXML.Tables.Count == 0)
+                        return cxe;
 
                     foreach (DataRow dr in dsXML.Tables[0].Rows)
                     {

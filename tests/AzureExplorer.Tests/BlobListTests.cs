@@ -162,6 +162,19 @@ namespace AzureExplorer.Tests
                 Call(m, "Download", "CloudBlobDirectory", container + "\\tree", to);
                 WaitFor(() => total("lblTotDownloads") == "1");
                 WaitFor(() => { try { return File.ReadAllText(Path.Combine(to, "a.txt")) == "alpha"; } catch (IOException) { return false; } });
+
+                // A whole container, as the index download takes one: its folders land in place, and an empty blob is
+                // dropped from storage alone.
+                using (CloudHelper.Azure.AzureAccount.GetDevelopmentStorageAccount().CreateCloudBlobClient().GetContainerReference(container).GetBlobReference("empty.txt").OpenWrite()) { }
+                string all = Path.Combine(local, "all");
+                Call(m, "DownloadContainerItems", container, all);
+                WaitFor(() => total("lblTotDownloads") == "2" && total("lblTotDeletes") == "2");
+                WaitFor(() => { try { return File.ReadAllText(Path.Combine(all, "tree", "a.txt")) == "alpha"; } catch (IOException) { return false; } });
+                Assert.Contains(azure.GetBlobContainers(), c => c.Name == container);
+                Assert.False(azure.BlobExists("empty.txt", container, ""));
+                // The reloads that the finished transfers start are over before the window closes.
+                DateTime settled = DateTime.Now.AddSeconds(2);
+                WaitFor(() => DateTime.Now > settled && Row(list, "Retrieving data...") == null && Row(list, "tree") != null);
             }
         }
     }

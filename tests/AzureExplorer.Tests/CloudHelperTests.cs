@@ -1,5 +1,6 @@
 using System;
 using System.IO;
+using System.IO.Compression;
 using System.Linq;
 using System.Reflection;
 using System.Threading;
@@ -86,6 +87,14 @@ namespace AzureExplorer.Tests
             string file = File.ReadAllText((string)typeof(CloudXMLOperations).GetField("FULL_FILE_PATH", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(ops));
             Assert.DoesNotContain(key, file);
             Assert.Contains(CloudEncryption.Encrypt(key), file);
+            // A file whose only account was deleted lists no names, and a lookup gives the empty entity.
+            CloudXMLOperations own = new CloudXMLOperations();
+            typeof(CloudXMLOperations).GetField("FULL_FILE_PATH", BindingFlags.NonPublic | BindingFlags.Instance)
+                .SetValue(own, Path.Combine(Path.GetTempPath(), Guid.NewGuid().ToString("N"), "accounts.xml"));
+            own.InsertAccountInfo(new CloudXMLEntity { DisplayName = "only", ProviderName = "Azure", AccountName = "devstoreaccount1", AccountKey = key, SSL = "False", Dev = "True" });
+            own.DeleteAccount("only");
+            Assert.Empty(own.GetAccountNames());
+            Assert.Null(own.getAccountInfoFromXML("only").AccountName);
         }
 
         [Fact]
@@ -108,6 +117,20 @@ namespace AzureExplorer.Tests
             azure.DownloadBlob(@"chtest-enc\chtest.bin", dest);
             Assert.True(SpinWait.SpinUntil(azure.AllTasksCompleted, 30000));
             Assert.Equal(data, File.ReadAllBytes(dest));
+            // With compression on too, the compressed bytes are encrypted, and the blob says both.
+            uploaded.Reset();
+            azure.UploadBlob(src, "chtest-enc", "", true, true, false);
+            Assert.True(uploaded.Wait(30000));
+            CloudEntity both = azure.GetExtendedProperties(new CloudEntity(@"chtest-enc\chtest.bin.gz", "CloudBlockBlob"));
+            Assert.Equal(new[] { "yes", "yes" }, new[] { both.Encrypted, both.Compress });
+            azure.DownloadBlob(@"chtest-enc\chtest.bin.gz", dest);
+            Assert.True(SpinWait.SpinUntil(azure.AllTasksCompleted, 30000));
+            using (GZipStream unzip = new GZipStream(File.OpenRead(dest), CompressionMode.Decompress))
+            using (MemoryStream plain = new MemoryStream())
+            {
+                unzip.CopyTo(plain);
+                Assert.Equal(data, plain.ToArray());
+            }
         }
 
         [Fact]

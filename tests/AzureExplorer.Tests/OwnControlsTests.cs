@@ -85,6 +85,24 @@ namespace AzureExplorer.Tests
                 Assert.Equal("Complete", row.SubItems[6].Text);
                 Assert.DoesNotContain(bar, list.Controls.Cast<Control>());
                 Assert.Equal(Operation.Upload, Assert.Single(counted));
+
+                // A transfer past the Int32 range gets its bar too, and ends like any other.
+                monitor.UpdateStatus(3, "Download", "c/big.iso", "big.iso", 3000000000, 0, "Downloading");
+                monitor.UpdateStatus(3, "Download", "c/big.iso", "big.iso", 3000000000, 1500000000, "Downloading");
+                ProgressBar big = (ProgressBar)list.GetEmbeddedControl(list.Items[0]);
+                Assert.Equal(big.Maximum / 2, big.Value);
+                monitor.UpdateStatus(3, "Download", "c/big.iso", "big.iso", 3000000000, 3000000000, "Complete");
+                Assert.Equal("Complete", list.Items[0].SubItems[6].Text);
+                Assert.Equal(new[] { Operation.Upload, Operation.Download }, counted.ToArray());
+
+                // An empty file's upload reports Complete first and last; its row ends, and a later transfer with the
+                // same Id gets a row of its own.
+                monitor.UpdateStatus(4, "Upload", "empty.txt", "c/empty.txt", 0, 0, "Complete");
+                ListViewItem empty = list.Items[0];
+                Assert.Equal("Complete", empty.SubItems[6].Text);
+                monitor.UpdateStatus(4, "Upload", "next.txt", "c/next.txt", 10, 10, "In Progress");
+                Assert.Equal(new[] { "Complete", "next.txt" }, new[] { empty.SubItems[6].Text, list.Items[0].SubItems[2].Text });
+                Assert.Equal(3, counted.Count);
             }
         }
     }

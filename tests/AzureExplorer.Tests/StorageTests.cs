@@ -143,6 +143,8 @@ namespace AzureExplorer.Tests
             Assert.True(azure.BlobExists("b.bin", container, "tree\\sub"));
             azure.DeleteItem(container + "\\tree\\sub", "CloudBlobDirectory", true);
             WaitFor(() => !azure.BlobDirectoryExists("tree", container, ""));
+            // A folder with nothing left in it deletes nothing, least of all its container.
+            azure.DeleteItem(container + "\\tree", "CloudBlobDirectory", true);
             Assert.Contains(azure.GetBlobContainers(), c => c.Name == container);
         }
 
@@ -164,9 +166,21 @@ namespace AzureExplorer.Tests
             AzureOperations1 operations = new AzureOperations1();
             ConcurrentQueue<string> done = new ConcurrentQueue<string>();
             operations.UploadStatus += (id, op, from, to, size, sent, status) => done.Enqueue(status + " " + sent);
-            operations.Upload(Path.Combine(local, "tree", "a.txt"), container);
-            WaitFor(() => done.Count(s => s == "Complete 5") == 2);
+            // An upload frees its slot when it ends, so one instance takes more than its 50 slots one after another;
+            // each reports Complete once, when its blob is committed.
+            for (int i = 1; i <= 51; i++)
+            {
+                operations.Upload(Path.Combine(local, "tree", "a.txt"), container);
+                WaitFor(() => done.Count(s => s == "Complete 5") >= i);
+            }
             Assert.Contains(operations.GetContainers(), c => c.Name == container);
+            Assert.Equal(new[] { "CloudBlockBlob:a.txt" }, Names(operations.GetContainerItems(container)));
+            // An upload cancelled by the Id its status gave reports Cancelled, not Complete, and commits no blob.
+            operations.UploadStatus += (id, op, from, to, size, sent, status) => { if (from.EndsWith("b.bin") && status == "In Progress") operations.CancelUpload(id); };
+            operations.Upload(Path.Combine(local, "tree", "sub", "b.bin"), container);
+            WaitFor(() => done.Contains("Cancelled 0"));
+            Thread.Sleep(300);
+            Assert.Equal(51, done.Count(s => s.StartsWith("Complete")));
             Assert.Equal(new[] { "CloudBlockBlob:a.txt" }, Names(operations.GetContainerItems(container)));
         }
 

@@ -143,7 +143,7 @@ namespace CloudHelper.Azure
             CloudBlob blob = blobContainer.GetBlobReference(filename);
             if (Encrypt)
                 blob.Metadata.Add("encrypted", "yes");
-            else if (Compress)
+            if (Compress)
                 blob.Metadata.Add("compress", "yes");
             if (Index)
                 blob.Metadata.Add("indexed", "yes");
@@ -251,17 +251,25 @@ namespace CloudHelper.Azure
 
             if (lstCloudItems.Count <= 0)
             {
-                blobContainer.Delete();
+                // Only a container handed in by name goes; an empty folder leaves its container.
+                if (sendContainerForDelete != "")
+                    blobContainer.Delete();
                 GenericBlobEvent(true, "Done", true);
             }
             else
             {
-                foreach (CloudEntity cloudEnt in lstCloudItems)
+                // Every task is counted before any of them can end, so the count reaches zero only
+                // once all of them have.
+                lock (DeleteTasks.SyncRoot)
                 {
-                    string URI = cloudEnt.CloudURI;
-                    string type = cloudEnt.URIType;
-                    Task delTask = Task.Factory.StartNew(() => BeginDelete(blobContainer, URI, type, -1, showStatus));
-                    delTask.ContinueWith((tsk) => DeletionComplete(sendContainerForDelete, delTask.Id,showStatus));
+                    foreach (CloudEntity cloudEnt in lstCloudItems)
+                    {
+                        string URI = cloudEnt.CloudURI;
+                        string type = cloudEnt.URIType;
+                        Task delTask = Task.Factory.StartNew(() => BeginDelete(blobContainer, URI, type, -1, showStatus));
+                        DeleteTasks.Add(delTask.Id);
+                        delTask.ContinueWith((tsk) => DeletionComplete(sendContainerForDelete, delTask.Id,showStatus));
+                    }
                 }
             }
         }
@@ -316,11 +324,6 @@ namespace CloudHelper.Azure
         }
         private void BeginDelete(CloudBlobContainer container, string URI, string type, int FreeThread,bool showStatus)
         {
-            lock (DeleteTasks.SyncRoot)
-            {
-                DeleteTasks.Add(Task.CurrentId);
-            }
-
             BlobRequestOptions reqOptions = new BlobRequestOptions();
             reqOptions.DeleteSnapshotsOption = DeleteSnapshotsOption.IncludeSnapshots;
             string BlobURI = URI;
@@ -643,7 +646,8 @@ namespace CloudHelper.Azure
                     byte[] byteKey = ByteConverter.GetBytes(key);
                     System.Security.Cryptography.RijndaelManaged RM = new System.Security.Cryptography.RijndaelManaged();
                     System.Security.Cryptography.CryptoStream csStream = new System.Security.Cryptography.CryptoStream(writer, RM.CreateEncryptor(byteKey, byteKey), System.Security.Cryptography.CryptoStreamMode.Write);
-                    System.IO.Compression.GZipStream gzStream = new System.IO.Compression.GZipStream(writer, System.IO.Compression.CompressionMode.Compress,true);
+                    // With both on, the compressed bytes are encrypted on their way to the blob.
+                    System.IO.Compression.GZipStream gzStream = new System.IO.Compression.GZipStream(Encrypt ? (Stream)csStream : writer, System.IO.Compression.CompressionMode.Compress,true);
 
                     writer.BlockSize = 128 * 1024;
                     while (true)
@@ -678,15 +682,15 @@ namespace CloudHelper.Azure
                         }
                         UploadStatus(SeqId, "Upload", sourceFile, blob.Uri.AbsoluteUri, iCounter, reader.Length, "In Progress");
                     }
+                    if (Compress)
+                    {
+                        gzStream.Close();
+                    }
+
                     if (Encrypt)
                     {
                         csStream.FlushFinalBlock();
                         csStream.Close();
-                    }
-
-                    if (Compress)
-                    {
-                        gzStream.Close();
                     }
 
                 }

@@ -57,16 +57,18 @@ namespace CloudHelper.Azure
             // moment could both be given the same free slot.
             int FreeThread = GetFreeUploadThread();
             uploadTokenSource[FreeThread] = new CancellationTokenSource();
-            // The task is stored in its slot before it starts, since the upload reads its own Id from
-            // there. The token is passed to the task, so an upload cancelled before it starts never
-            // runs; once it is running, the read loop checks the token before each chunk.
+            // The task is stored in its slot before it starts, so the slot is taken before the
+            // upload can end and free it again. The token is passed to the task, so an upload
+            // cancelled before it starts never runs; once it is running, the read loop checks the
+            // token before each chunk.
             uploadTasks[FreeThread] = new Task(() => UploadBlobStream(FreeThread, blob, from), uploadTokenSource[FreeThread].Token);
+            uploadTasks[FreeThread].ContinueWith((tsk) => uploadTasks[FreeThread] = null);
             uploadTasks[FreeThread].Start();
         }
         /// <summary>
         /// Cancels the upload for the specified upload thread
         /// </summary>
-        /// <param name="Id">Task Id of the upload operation</param>
+        /// <param name="Id">Id of the upload operation, as UploadStatus reports it</param>
         public void CancelUpload(int Id)
         {
             // Id must be a slot that Upload has filled; any other value throws when the array is
@@ -80,8 +82,7 @@ namespace CloudHelper.Azure
         /// <returns>Thread Id of the non-busy thread</returns>
         private int GetFreeUploadThread()
         {
-            // A slot is free only while it is null, and nothing shown here ever sets a slot back
-            // to null, so each slot is used at most once per instance.
+            // A slot is free only while it is null; Upload sets it back to null when its upload ends.
             for (int i = 0; i <= uploadTasks.Length - 1; i++)
             {
                 if (uploadTasks[i] == null)
@@ -110,7 +111,7 @@ namespace CloudHelper.Azure
                 {
                     blobStream.BlockSize = 1024 * 128;
                     //Let the calling UI know of the upload starting event
-                    UploadStatus(uploadTasks[SeqId].Id, "Upload", sourceFile, blob.Uri.AbsoluteUri, sourceStream.Length, UploadedBytes, "In Progress");
+                    UploadStatus(SeqId, "Upload", sourceFile, blob.Uri.AbsoluteUri, sourceStream.Length, UploadedBytes, "In Progress");
                     // Progress is raised after each chunk. For example, a 300 KB file gives 128,
                     // 256 and then 300 KB uploaded before the final zero-byte read.
                     while (true)
@@ -122,29 +123,28 @@ namespace CloudHelper.Azure
                             // Aborting the blob stream drops the blocks written so far, so a
                             // cancelled upload does not commit a partial blob.
                             blobStream.Abort();                            
-                            break;
+                            UploadStatus(SeqId, "Upload", sourceFile, blob.Uri.AbsoluteUri, sourceStream.Length, UploadedBytes, "Cancelled");
+                            return;
                         }
 
                         int bytesRead = sourceStream.Read(buffer, 0, buffer.Length);
                         
-                        // A zero-byte read means the end of the file; an empty file reports
-                        // Complete at once with 0 bytes uploaded.
+                        // A zero-byte read means the end of the file; Complete is reported once the
+                        // blob is committed, below.
                         if (bytesRead <= 0)
                         {
-                            //Notify the calling UI to break out of any upload wait status
-                            UploadStatus(uploadTasks[SeqId].Id, "Upload", sourceFile, blob.Uri.AbsoluteUri, sourceStream.Length, UploadedBytes, "Complete");
                             break;
                         }
                         else
                         {
                             UploadedBytes = UploadedBytes + bytesRead;
                             blobStream.Write(buffer, 0, bytesRead);
-                            UploadStatus(uploadTasks[SeqId].Id, "Upload", sourceFile, blob.Uri.AbsoluteUri, sourceStream.Length, UploadedBytes, "In Progress");
+                            UploadStatus(SeqId, "Upload", sourceFile, blob.Uri.AbsoluteUri, sourceStream.Length, UploadedBytes, "In Progress");
                         }
                     }
                 }
                 //Send a last confirmation of upload complete
-                UploadStatus(uploadTasks[SeqId].Id, "Upload", sourceFile, blob.Uri.AbsoluteUri, sourceStream.Length, UploadedBytes, "Complete");
+                UploadStatus(SeqId, "Upload", sourceFile, blob.Uri.AbsoluteUri, sourceStream.Length, UploadedBytes, "Complete");
             }
         }
         /// <summary>
