@@ -575,10 +575,11 @@ namespace AzureExplorer
                 var iMItem = new ListViewItem("Retrieving data...", 1);
                 // A load for a queue that is no longer selected leaves the list to the load of the
                 // queue that is.
+                Func<bool> selected = () => lstQueue.SelectedItems.Count > 0 && lstQueue.SelectedItems[0].Text == QueueName;
                 bool current = false;
                 MethodInvoker inv = delegate
                 {
-                    if (lstQueue.SelectedItems.Count == 0 || lstQueue.SelectedItems[0].Text != QueueName)
+                    if (!selected())
                         return;
                     current = true;
                     this.btnNewMsg.Enabled = this.btnDeleteMsg.Enabled = this.btnRefreshMsg.Enabled = this.btnUploadMsg.Enabled = this.btnDownloadMsg.Enabled = this.btnViewMessage.Enabled = this.btnDeleteAllMsg.Enabled = false;
@@ -593,7 +594,7 @@ namespace AzureExplorer
                 lstQMsg.Invoke(inv);
                 MethodInvoker inv1 = delegate
                 {
-                    if (lstQueue.SelectedItems.Count == 0 || lstQueue.SelectedItems[0].Text != QueueName)
+                    if (!current || !selected())
                         return;
                     foreach (CloudQueueMessage q in Messages)
                     {

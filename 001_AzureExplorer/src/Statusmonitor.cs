@@ -147,8 +147,9 @@ namespace AzureExplorer
                 teprogressbar.Visible = true;
                 // Both bounds must fit in an Int32, so a size past its range is counted in steps of
                 // (size / Int32.MaxValue + 1) bytes, the same steps UpdateStatus moves the bar by.
-                teprogressbar.Minimum = Convert.ToInt32(minvalue / (maxvalue / int.MaxValue + 1));
-                teprogressbar.Maximum = Convert.ToInt32(maxvalue / (maxvalue / int.MaxValue + 1));
+                long step = maxvalue / int.MaxValue + 1;
+                teprogressbar.Minimum = Convert.ToInt32(minvalue / step);
+                teprogressbar.Maximum = Convert.ToInt32(maxvalue / step);
                 this.lstStatastics.AddEmbeddedControl(teprogressbar, ColumnIndex, ItemIndex);
             }
             catch (Exception ex)
