@@ -13,7 +13,7 @@ if ! up; then
         --blobHost 127.0.0.1 --queueHost 127.0.0.1 --tableHost 127.0.0.1 > ~/.azurite/azurite.log 2>&1 &
     for i in $(seq 1 60); do up && break; sleep 1; done
 fi
-[ -f 001_AzureExplorer/bin/Debug/net48/AzureExplorer.exe ] || dotnet build AzureExplorer.sln -nologo -v q
+[ -f AzureExplorer/bin/Debug/net48/AzureExplorer.exe ] || dotnet build AzureExplorer.sln -nologo -v q
 mkdir -p ~/.azureexplorer
 cd ~/.azureexplorer
-exec mono "$ROOT/001_AzureExplorer/bin/Debug/net48/AzureExplorer.exe"
+exec mono "$ROOT/AzureExplorer/bin/Debug/net48/AzureExplorer.exe"
