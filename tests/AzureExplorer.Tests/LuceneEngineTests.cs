@@ -8,7 +8,7 @@ using Xunit;
 
 namespace AzureExplorer.Tests
 {
-    // Jobs of the search index through CloudIndexer, as Main.2.cs/Main.3.cs call it: a folder
+    // The search index through CloudIndexer, as Main.Blobs.cs and Main.Commands.cs call it: a folder
     // "photosLx" with sub/myPhoto.jpg uploaded from a local folder into container "lxdocs".
     public class LuceneEngineTests : IDisposable
     {

@@ -10,7 +10,7 @@ using Xunit;
 
 namespace AzureExplorer.Tests
 {
-    /// <summary>The library calls behind the blob and queue jobs, through Azure, AzureQueue and AzureOperations1 against Azurite.</summary>
+    /// <summary>The library calls behind the blob and queue views, through Azure, AzureQueue and AzureOperations1 against Azurite.</summary>
     public class StorageTests
     {
         readonly CloudHelper.Azure.Azure azure = new CloudHelper.Azure.Azure();
