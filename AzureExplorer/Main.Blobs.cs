@@ -48,7 +48,6 @@ namespace AzureExplorer
                         // The last URI segment is the item's name in escaped form. For a directory
                         // it ends in a slash, for example "photos/".
                         itemName = blob.Uri.Segments[blob.Uri.Segments.Length - 1].ToString();
-                        string fileType = itemName.Substring(itemName.LastIndexOf(".") + 1, itemName.Length - itemName.LastIndexOf(".") - 1);
                         string url = blob.Uri.ToString();
                         lstCloud.Invoke(new MethodInvoker(new ListItemRenderer { owner = this, lst = lstCloud, name = itemName, size = blob.Attributes.Properties.Length.ToString(), date = blob.Attributes.Properties.LastModifiedUtc.ToString(),
                             filetype = blob.Attributes.Properties.ContentType == null ? "" : blob.Attributes.Properties.ContentType.ToString(), itemType = "CloudBlockBlob", url = url }.Render));
@@ -65,7 +64,6 @@ namespace AzureExplorer
                     {
                         CloudBlob blob = (CloudBlob)blobitem;
                         itemName = blob.Uri.Segments[blob.Uri.Segments.Length - 1].ToString();
-                        string fileType = itemName.Substring(itemName.LastIndexOf(".") + 1, itemName.Length - itemName.LastIndexOf(".") - 1);
                         string url = blob.Uri.ToString();
                         lstCloud.Invoke(new MethodInvoker(new ListItemRenderer { owner = this, lst = lstCloud, name = itemName, size = blob.Attributes.Properties.Length.ToString(), date = blob.Attributes.Properties.LastModifiedUtc.ToString(),
                             filetype = blob.Attributes.Properties.ContentType.ToString(), itemType = "CloudBlob", url = url }.Render));
@@ -243,7 +241,7 @@ namespace AzureExplorer
                             // Only a selected item named indexes whose Tag is empty clears the
                             // flag that btnUploadIndex_Click sets.
                             if (itemType == "" && selectedItem == "indexes")
-                                ExistInexes = false;
+                                ExistIndexes = false;
 
                             DeleteItem(myuri, itemType);
 
@@ -292,17 +290,17 @@ namespace AzureExplorer
                 //detect whether its a directory or file
                 if ((attr & FileAttributes.Directory) == FileAttributes.Directory)
                 {
-                    DirectoryInfo attribute = new DirectoryInfo(uploadItem);
+                    DirectoryInfo directory = new DirectoryInfo(uploadItem);
                     // Files of a folder are uploaded before its subfolders are descended into.
-                    foreach (FileInfo dir in attribute.EnumerateFiles())
+                    foreach (FileInfo file in directory.EnumerateFiles())
                     {
                         // Blob prefixes mirror the local tree. Uploading C:\a gives files in a the
                         // prefix "a", and the recursive call for C:\a\b gives its files "a\b".
-                        cloudProvider.UploadBlob(dir.FullName, containerName, ParentDir == ""? attribute.Name : ParentDir + "\\" + attribute.Name, btnEncrypt.Checked, btnCompress.Checked, tsMenuIndexing.Checked);
+                        cloudProvider.UploadBlob(file.FullName, containerName, ParentDir == ""? directory.Name : ParentDir + "\\" + directory.Name, btnEncrypt.Checked, btnCompress.Checked, tsMenuIndexing.Checked);
                     }
-                    foreach (DirectoryInfo dir in attribute.EnumerateDirectories())
+                    foreach (DirectoryInfo dir in directory.EnumerateDirectories())
                     {
-                        Upload(dir.FullName, ParentDir == "" ? attribute.Name : ParentDir + "\\" + attribute.Name);
+                        Upload(dir.FullName, ParentDir == "" ? directory.Name : ParentDir + "\\" + directory.Name);
                     }
                 }
                 else
@@ -494,7 +492,6 @@ namespace AzureExplorer
         {
             try
             {
-                ListViewItem itemDrag = new ListViewItem();
                 ListViewItem[] dragItems = new ListViewItem[lstCloud.SelectedItems.Count];
 
                 for (int i = 0; i <= lstCloud.SelectedItems.Count - 1; i++)
@@ -547,9 +544,7 @@ namespace AzureExplorer
                         string itemName = blob.Uri.Segments[blob.Uri.Segments.Length - 1].ToString();
                         // Joins the parent and last URI segments. For example, segments "/",
                         // "docs/", "a.txt" give "docs/a.txt".
-                        string downldContainerName = blob.Uri.Segments[blob.Uri.Segments.Length - 2].ToString() + blob.Uri.Segments[blob.Uri.Segments.Length - 1].ToString();
-                        string fileType = itemName.Substring(itemName.LastIndexOf(".") + 1, itemName.Length - itemName.LastIndexOf(".") - 1);
-                        string url = blob.Uri.ToString();
+                        string blobPath = blob.Uri.Segments[blob.Uri.Segments.Length - 2].ToString() + blob.Uri.Segments[blob.Uri.Segments.Length - 1].ToString();
                         // Blobs of length 0 or less are deleted from storage here instead of being
                         // downloaded. DeleteItem takes the blob's path in its container; its URL
                         // would name the whole container for deletion.
@@ -559,14 +554,13 @@ namespace AzureExplorer
                         }
                         else
                         {
-                            Download("CloudBlockBlob", downldContainerName, Path.Combine(downloadLocation, itemName));
+                            Download("CloudBlockBlob", blobPath, Path.Combine(downloadLocation, itemName));
                         }
                     }
                     else if (blobitem.GetType().Name == "CloudBlobDirectory")
                     {
                         CloudBlobDirectory blob = (CloudBlobDirectory)blobitem;
                         string itemName = blob.Uri.Segments[blob.Uri.Segments.Length - 1].ToString();
-                        string url = blob.Uri.ToString();
                         // As Download's own folders: the folder's path in the container, mirrored
                         // under the download location.
                         string folderName = System.Web.HttpUtility.UrlDecode(itemName).Replace("/", "");
@@ -576,8 +570,6 @@ namespace AzureExplorer
                     {
                         CloudBlob blob = (CloudBlob)blobitem;
                         string itemName = blob.Uri.Segments[blob.Uri.Segments.Length - 1].ToString();
-                        string fileType = itemName.Substring(itemName.LastIndexOf(".") + 1, itemName.Length - itemName.LastIndexOf(".") - 1);
-                        string url = blob.Uri.ToString();
                         if (blob.Attributes.Properties.Length <= 0)
                         {
                             DeleteItem(containerName + "\\" + System.Web.HttpUtility.UrlDecode(itemName), blob.GetType().Name);
@@ -623,7 +615,6 @@ namespace AzureExplorer
                     // same time.
                     PerformIndexing(dragDropItems);
 
-                    msgResult = MsgResult.Yes;
                     // msgResult ends as None, so the first name conflict in each batch prompts
                     // again. YesToAll or NoToAll chosen in an earlier batch does not carry over.
                     msgResult = MsgResult.None;
@@ -719,8 +710,7 @@ namespace AzureExplorer
                     {
                         // Entering a folder appends its name to Tag with a backslash.
                         lstCloud.Tag = lstCloud.Tag + @"\" + lstCloud.SelectedItems[0].SubItems[0].Text;
-                        string path = lstCloud.Tag.ToString();
-                        StartLoadingContainerItems(path);
+                        StartLoadingContainerItems(lstCloud.Tag.ToString());
                     }
                 }
             }
@@ -896,18 +886,18 @@ namespace AzureExplorer
                 string AccountName = cmbAccounts.SelectedItem.ToString();
                 // For example, account "dev" reads from APP_DATA_PATH\dev_Index.
                 string indexDir = CloudIndexer.APP_DATA_PATH + "\\" + AccountName + "_Index";
-                DirectoryInfo attribute = new DirectoryInfo(indexDir);
-                if (attribute.Exists)
+                DirectoryInfo directory = new DirectoryInfo(indexDir);
+                if (directory.Exists)
                 {
-                    foreach (FileInfo dir in attribute.EnumerateFiles())
+                    foreach (FileInfo file in directory.EnumerateFiles())
                     {
                         // Index files are uploaded with encryption, compression and indexing all
                         // off.
-                        cloudProvider.UploadBlob(dir.FullName, "indexes", "", false, false, false);
+                        cloudProvider.UploadBlob(file.FullName, "indexes", "", false, false, false);
                     }
                 }
                 // The flag is set even when no local index folder exists.
-                ExistInexes = true;
+                ExistIndexes = true;
             }
             catch (NullReferenceException)
             {
@@ -954,12 +944,10 @@ namespace AzureExplorer
                         return;
                     }
 
-                    ListViewItem itemDrag = new ListViewItem();
                     ListViewItem[] dragItems = new ListViewItem[explorer.fileExplorerList.SelectedItems.Count];
                     for (int i = 0; i < dragItems.Length; i++)
                         dragItems[i] = explorer.fileExplorerList.SelectedItems[i];
                     PerformIndexing(dragItems);
-                    msgResult = MsgResult.Yes;
                     msgResult = MsgResult.None;
                     for (int i = 0; i <= explorer.fileExplorerList.SelectedItems.Count - 1; i++)
                     {

@@ -83,7 +83,7 @@ namespace AzureExplorer
             }
         }
 
-        private void monitor3_OperationCancelled(string Id)
+        private void statusMonitor_OperationCancelled(string Id)
         {
             try
             {
@@ -313,7 +313,7 @@ namespace AzureExplorer
             }
         }
 
-        private void explorer1_Download_Event_1(Object sender, DragEventArgs e, string downloadlocation)
+        private void explorer_Download_Event(Object sender, DragEventArgs e, string downloadlocation)
         {
             FileAttributes attr;
             try
@@ -338,7 +338,6 @@ namespace AzureExplorer
             // items.
             ListViewItem[] lvi = (ListViewItem[])e.Data.GetData("System.Windows.Forms.ListViewItem()");
             // The shared msgResult field ends at None before the batch starts.
-            msgResult = MsgResult.Yes;
             msgResult = MsgResult.None;
 
             foreach (ListViewItem item in lvi)
@@ -353,7 +352,7 @@ namespace AzureExplorer
         {
             try
             {
-                monitor3.OperationItemClear();
+                statusMonitor.OperationItemClear();
             }
             catch (Exception ex)
             {
@@ -408,7 +407,7 @@ namespace AzureExplorer
         {
             try
             {
-                monitor3.OperationCancelledAll();
+                statusMonitor.OperationCancelledAll();
             }
             catch (Exception ex)
             {
@@ -507,9 +506,8 @@ namespace AzureExplorer
             try
             {
                 ObjProperty op = new ObjProperty();
-                BlobPropertiesEntity bpe = new BlobPropertiesEntity();
                 // Properties are shown for the first selected item only.
-                bpe = GetBlobProperty(lstCloud.SelectedItems[0]);
+                BlobPropertiesEntity bpe = GetBlobProperty(lstCloud.SelectedItems[0]);
                 op.BlobProperty = bpe;
                 op.cloudProvider = cloudProvider;
                 op._Changed = false;
@@ -590,7 +588,7 @@ namespace AzureExplorer
             }
         }
 
-        private void monitor3_StatusCount(Operation operation, int IncrementBy)
+        private void statusMonitor_StatusCount(Operation operation, int IncrementBy)
         {
             try
             {
@@ -684,7 +682,6 @@ namespace AzureExplorer
                 downloadLocation = downloadLocation.Substring(downloadLocation.Length - 1, 1) == "\\" ? downloadLocation.Substring(0, downloadLocation.Length - 1) : downloadLocation;
 
                 ListView.SelectedListViewItemCollection lvi = lstCloud.SelectedItems;
-                msgResult = MsgResult.Yes;
                 msgResult = MsgResult.None;
 
                 // In search view, the remote path comes from the Path column, because search hits
@@ -967,7 +964,7 @@ namespace AzureExplorer
             ChangeTheme("maroon");
         }
 
-        private void goldToolStripMenuItem_Click(object sender, EventArgs e)
+        private void orangeToolStripMenuItem_Click(object sender, EventArgs e)
         {
             ChangeTheme("orange");
         }

@@ -350,7 +350,7 @@ namespace AzureExplorer
             try
             {
                 // This reads the first selected item, the one being activated.
-                ListViewItem sItem = (ListViewItem)lstQMsg.SelectedItems[0];
+                ListViewItem sItem = lstQMsg.SelectedItems[0];
                 this.ViewMessage(sItem);
             }
             catch (Exception ex)
@@ -434,7 +434,7 @@ namespace AzureExplorer
                     MessageBox.Show("Please select Queue to download.", Application.ProductName, MessageBoxButtons.OK, MessageBoxIcon.Error);
                     return;
                 }
-                this.UploadMeassgeFile();
+                this.UploadMessageFile();
             }
             catch (Exception ex)
             {
@@ -601,7 +601,7 @@ namespace AzureExplorer
                         item = new ListViewItem(q.Id, 3);
                         // Tag keeps the full message text. btnDownloadMsg_Click and the view form
                         // read it from here, not from the truncated column.
-                        item.Tag = (Object)q.AsString;
+                        item.Tag = q.AsString;
                         // The preview is the first 25 characters followed by "...", which is
                         // appended even to short text. A 40-character message shows 25 characters
                         // plus "...", and a 10-character one shows all 10 plus "...".
@@ -632,7 +632,7 @@ namespace AzureExplorer
             }
         }
 
-        private void UploadMeassgeFile()
+        private void UploadMessageFile()
         {
             try
             {

@@ -25,7 +25,7 @@ namespace AzureExplorer
         /// Set true when LoadContainers finds a container named "indexes". EnableControls reads it
         /// to enable the index download commands.
         /// </summary>
-        public bool ExistInexes { get; set; }
+        public bool ExistIndexes { get; set; }
 
         private CloudProvider cloudProvider;
         MsgResult msgResult;        
@@ -135,7 +135,7 @@ namespace AzureExplorer
         private ContextMenuStrip cmsNotification;
         private ToolStripMenuItem tsMenuOpen;
         private ToolStripMenuItem tsMenuExit;
-        private Statusmonitor monitor3;
+        private Statusmonitor statusMonitor;
         private ColumnHeader columnHeader10;
         private ToolStripMenuItem indexContainsToolStripMenuItem;
         private ToolStripMenuItem uploadIndexToolStripMenuItem;
@@ -176,7 +176,7 @@ namespace AzureExplorer
         private ColumnHeader columnHeader16;
         private ColumnHeader columnHeader17;
         private ToolStripMenuItem maroonToolStripMenuItem;
-        private ToolStripMenuItem goldToolStripMenuItem;
+        private ToolStripMenuItem orangeToolStripMenuItem;
         private ToolStripSeparator toolStripSeparator14;
         private ToolStripButton btnRefreshQ;
         private ToolStripButton btnUploadMsg;
@@ -256,7 +256,7 @@ namespace AzureExplorer
             iconManager.IImageList[IconReader.IconSize.Small].Images.Add(":Up-icon:", Properties.Resources.Up_icon16x16);
             iconManager.IImageList[IconReader.IconSize.Large].Images.Add(":Up-icon:", Properties.Resources.Up_icon16x16);
 
-            // initItem is drawn with this key once Form2_Load sets its ImageKey.
+            // initItem is drawn with this key once Main_Load sets its ImageKey.
             iconManager.IImageList[IconReader.IconSize.Small].Images.Add("retrivedata", Properties.Resources._25_1);
             iconManager.IImageList[IconReader.IconSize.Large].Images.Add("retrivedata", Properties.Resources._25_1);
         }
@@ -268,7 +268,7 @@ namespace AzureExplorer
         CloudProviderFactory cloudFactory = new CloudHelper.CloudProviderFactory();
         /// <summary>
         /// Shared placeholder row. ShowHideLoadImage adds and removes this exact instance. Image
-        /// index 1 is replaced by the "retrivedata" key in Form2_Load.
+        /// index 1 is replaced by the "retrivedata" key in Main_Load.
         /// </summary>
         ListViewItem initItem = new ListViewItem("Retrieving data...", 1);
 
@@ -291,7 +291,7 @@ namespace AzureExplorer
             }
         }
 
-        private void Form2_Load(object sender, EventArgs e)
+        private void Main_Load(object sender, EventArgs e)
         {
             try
             {
@@ -388,12 +388,12 @@ namespace AzureExplorer
         /// InitializeCloudProvider subscribes this method. The two sizes are passed to the monitor
         /// in the reverse order of this method's parameters.
         /// </summary>
-        private void RefreshUploadStatus(int taskId, string Operation, string From, string To, long FileSize, long UploadSize, string Status)
+        private void RefreshUploadStatus(int taskId, string Operation, string From, string To, long UploadSize, long FileSize, string Status)
         {
-            monitor3.UpdateStatus(taskId, Operation, From, To, UploadSize, FileSize, Status);
+            statusMonitor.UpdateStatus(taskId, Operation, From, To, FileSize, UploadSize, Status);
         }
 
-        private void cbContainer_SelectedIndexChanged(object sender, EventArgs e)
+        private void cmbAccounts_SelectedIndexChanged(object sender, EventArgs e)
         {
             try
             {
@@ -425,7 +425,7 @@ namespace AzureExplorer
                     this.LoadContainers();
                 });
 
-                // This must run after loading, because LoadContainers is what sets ExistInexes.
+                // This must run after loading, because LoadContainers is what sets ExistIndexes.
                 // ContinueWith runs it even if the task faulted.
                 task1.ContinueWith(task => this.EnableControls());
             }
@@ -483,7 +483,7 @@ namespace AzureExplorer
                 if (!frmAddBob.Canceled)
                 {
                     this.LoadAccounts();
-                    // Setting SelectedItem raises cbContainer_SelectedIndexChanged, which rebuilds
+                    // Setting SelectedItem raises cmbAccounts_SelectedIndexChanged, which rebuilds
                     // the provider for the account stored in settings.
                     this.cmbAccounts.SelectedItem = Properties.Settings.Default.SelectedAccount;
                     this.cmbAccountsQ.SelectedItem = Properties.Settings.Default.SelectedAccount;
@@ -570,7 +570,7 @@ namespace AzureExplorer
                     string _accountKey = cloudXMLEntity.AccountKey;
                     // Convert.ToBoolean accepts only "True" or "False" text, in any case, and
                     // returns false for null. Any other text throws the FormatException handled in
-                    // cbContainer_SelectedIndexChanged.
+                    // cmbAccounts_SelectedIndexChanged.
                     bool _https = Convert.ToBoolean(cloudXMLEntity.SSL);
                     bool _dev = Convert.ToBoolean(cloudXMLEntity.Dev);
                     cloudProvider = cloudFactory.GetCloudProvider(EnumCloudProviders.Azure);
@@ -608,13 +608,13 @@ namespace AzureExplorer
                 }));
 
                 // The flag is worked out afresh for the account being listed.
-                ExistInexes = false;
+                ExistIndexes = false;
                 foreach (CloudBlobContainer container in cloudProvider.GetBlobContainers())
                 {
                     #region For each container
                     // Only an exact, case-sensitive name match sets the flag.
                     if (container.Name.ToString() == "indexes")
-                        ExistInexes = true;
+                        ExistIndexes = true;
                     // The permission fetch is a separate storage call for each container. It is
                     // made before Invoke so the UI thread does not wait on the network.
                     BlobContainerPermissions permission = container.GetPermissions();
@@ -675,7 +675,7 @@ namespace AzureExplorer
             {
                 //Shows a message box if user account is invalid.
                 MessageBox.Show(we.Message, System.Windows.Forms.Application.ProductName, MessageBoxButtons.OK, MessageBoxIcon.Error);
-                // Clearing the selection raises cbContainer_SelectedIndexChanged with a null item,
+                // Clearing the selection raises cmbAccounts_SelectedIndexChanged with a null item,
                 // which also empties the list.
                 this.toolStripCloudBlob.BeginInvoke(new MethodInvoker(() =>
                 {
@@ -716,7 +716,7 @@ namespace AzureExplorer
                 // Both calls post to the UI thread in order. The second call therefore reads
                 // btnDownloadIndex.Enabled after the first has set it, and the menu item mirrors
                 // the button.
-                toolStripBlob.BeginInvoke(new MethodInvoker(() => btnDownloadIndex.Enabled = ExistInexes));
+                toolStripBlob.BeginInvoke(new MethodInvoker(() => btnDownloadIndex.Enabled = ExistIndexes));
                 menuStrip1.BeginInvoke(new MethodInvoker(() => downloadIndexToolStripMenuItem.Enabled = btnDownloadIndex.Enabled));
             }
             catch (Exception ex)

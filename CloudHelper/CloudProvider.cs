@@ -9,8 +9,8 @@ namespace CloudHelper
         /// FileSize is the total length and UploadSize the amount moved so far, so progress is
         /// their ratio: 512 of 2048 gives 25 percent.
         /// </summary>
-        public delegate void UploadStatusDelegate(int TaskId, string Operation, string From, string To, long FileSize, 
-            long UploadSize, string status);
+        public delegate void UploadStatusDelegate(int TaskId, string Operation, string From, string To, long UploadSize, 
+            long FileSize, string status);
 
         /// <summary>
         /// Signals that an operation has finished or a message is ready; refresh asks listeners to

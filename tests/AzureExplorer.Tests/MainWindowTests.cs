@@ -79,7 +79,7 @@ namespace AzureExplorer.Tests
             using (var m = Open("Blob"))
             {
                 Assert.Equal("maroon", new Settings().Theme);
-                Click(m, "goldToolStripMenuItem");
+                Click(m, "orangeToolStripMenuItem");
                 Assert.Equal("orange", new Settings().Theme);
             }
         }
@@ -135,7 +135,7 @@ namespace AzureExplorer.Tests
         {
             using (var m = Open("Blob"))
             {
-                var monitor = F<Statusmonitor>(m, "monitor3");
+                var monitor = F<Statusmonitor>(m, "statusMonitor");
                 var count = (Delegate)typeof(Statusmonitor).GetField("cf", Any).GetValue(monitor);
                 count.DynamicInvoke(Operation.Upload, 2);
                 count.DynamicInvoke(Operation.Deleted, 1);
@@ -186,7 +186,7 @@ namespace AzureExplorer.Tests
                 foreach (var method in typeof(Main).GetMethods(BindingFlags.NonPublic | BindingFlags.Instance | BindingFlags.DeclaredOnly))
                 {
                     var p = method.GetParameters();
-                    bool handler = method.Name.StartsWith("monitor3_")
+                    bool handler = method.Name.StartsWith("statusMonitor_")
                         || (p.Length >= 2 && p[0].ParameterType == typeof(object) && typeof(EventArgs).IsAssignableFrom(p[1].ParameterType));
                     if (!handler || unwired.Contains(method.Name)) continue;
                     string prefix = method.Name.Split('_')[0];
