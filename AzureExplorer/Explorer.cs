@@ -30,7 +30,7 @@ namespace AzureExplorer
         private ColumnHeader columnHeader3;
         private ColumnHeader columnHeader4;
         private ToolStripStatusLabel tsLabelTotal;
-        private ToolStripTextBox tsTextBoxAdress;
+        private ToolStripTextBox tsTextBoxAddress;
         private ToolStrip toolBar;
         private ToolStripComboBox tsDropDownListViewStyle;
 
@@ -110,7 +110,7 @@ namespace AzureExplorer
             }
 
             fileExplorerList.EndUpdate();
-            tsTextBoxAdress.Text = "My Computer";
+            tsTextBoxAddress.Text = "My Computer";
             tsLabelTotal.Text = string.Format("{0} Drive(s)", fileExplorerList.Items.Count);
         }
 
@@ -239,7 +239,7 @@ namespace AzureExplorer
                             itemSize = (Convert.ToDecimal(itemSize) / 1024).ToString("#,### KB");
                         else
                         {
-                            itemSize += string.Concat(" Byte");
+                            itemSize += " Byte";
                         }
                     }
 
@@ -270,7 +270,7 @@ namespace AzureExplorer
                 if (resultado == "Total:")
                     resultado = "Total: Empty";
 
-                tsTextBoxAdress.Text = currentPath;
+                tsTextBoxAddress.Text = currentPath;
                 tsLabelTotal.Text = resultado;
 
             }
@@ -300,7 +300,7 @@ namespace AzureExplorer
         {
             // Indexes 5 and 6 exist only if OnLoad appended "ExtraLarge" and "Jumbo". Both use
             // LargeIcon view with a bigger image list.
-            if (tsDropDownListViewStyle.SelectedIndex > 4)
+            if (tsDropDownListViewStyle.SelectedIndex > (int)View.Tile)
             {
                 switch (tsDropDownListViewStyle.SelectedIndex)
                 {
@@ -345,13 +345,10 @@ namespace AzureExplorer
 
                 // Entries with the Hidden attribute are left out. Any error reading the attributes
                 // also leaves the entry out, after its stack trace is shown.
-                bool system = ((File.GetAttributes(filePath) & FileAttributes.Hidden) ==
+                bool hidden = ((File.GetAttributes(filePath) & FileAttributes.Hidden) ==
                          FileAttributes.Hidden);
 
-                File.GetAttributes(filePath);
-                File.GetAttributes(filePath);
-
-                if (system)
+                if (hidden)
                 {
                     return false;
                 }
@@ -418,7 +415,7 @@ namespace AzureExplorer
             this.columnHeader3 = new System.Windows.Forms.ColumnHeader();
             this.columnHeader4 = new System.Windows.Forms.ColumnHeader();
             this.tsLabelTotal = new System.Windows.Forms.ToolStripStatusLabel();
-            this.tsTextBoxAdress = new System.Windows.Forms.ToolStripTextBox();
+            this.tsTextBoxAddress = new System.Windows.Forms.ToolStripTextBox();
             this.toolBar = new System.Windows.Forms.ToolStrip();
             this.tsDropDownListViewStyle = new System.Windows.Forms.ToolStripComboBox();
             this.SuspendLayout();
@@ -482,18 +479,18 @@ namespace AzureExplorer
             this.tsLabelTotal.Spring = true;
             this.tsLabelTotal.Text = "xxx";
             // 
-            // tsTextBoxAdress
+            // tsTextBoxAddress
             // 
-            this.tsTextBoxAdress.Name = "tsTextBoxAdress";
-            this.tsTextBoxAdress.ReadOnly = true;
-            this.tsTextBoxAdress.Size = new System.Drawing.Size(400, 25);
+            this.tsTextBoxAddress.Name = "tsTextBoxAddress";
+            this.tsTextBoxAddress.ReadOnly = true;
+            this.tsTextBoxAddress.Size = new System.Drawing.Size(400, 25);
             // 
             // toolBar
             // 
             this.toolBar.GripStyle = System.Windows.Forms.ToolStripGripStyle.Hidden;
             this.toolBar.Items.AddRange(new System.Windows.Forms.ToolStripItem[] {
             this.tsDropDownListViewStyle,
-            this.tsTextBoxAdress,
+            this.tsTextBoxAddress,
             this.tsLabelTotal});
             this.toolBar.Location = new System.Drawing.Point(0, 0);
             this.toolBar.Name = "toolBar";

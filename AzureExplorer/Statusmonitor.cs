@@ -13,7 +13,7 @@ namespace AzureExplorer
     {
         private IContainer components;
         private ImageList imageList1;
-        private ListViewEx lstStatastics;
+        private ListViewEx lstStatistics;
         private ColumnHeader chId;
         private ColumnHeader chOperation;
         private ColumnHeader chSource;
@@ -27,7 +27,7 @@ namespace AzureExplorer
 
         public delegate void CancelDelegate(string Id);
 
-        private CancelDelegate ce;
+        private CancelDelegate operationCancelled;
 
         /// <summary>
         /// Subscribers are added without a lock: the loop retries Combine until CompareExchange
@@ -38,32 +38,32 @@ namespace AzureExplorer
         {
             add
             {
-                var cevCopy = ce;
+                var cevCopy = operationCancelled;
                 CancelDelegate ceTemp;
                 do
                 {
                     ceTemp = cevCopy;
                     var ceNew = (CancelDelegate) Delegate.Combine(ceTemp, value);
-                    cevCopy = System.Threading.Interlocked.CompareExchange(ref ce, ceNew, ceTemp);
+                    cevCopy = System.Threading.Interlocked.CompareExchange(ref operationCancelled, ceNew, ceTemp);
                 } while ((object) cevCopy != (object) ceTemp);
             }
             // Same retry loop as add, so a concurrent add or remove is never overwritten.
             remove
             {
-                var cevCopy = ce;
+                var cevCopy = operationCancelled;
                 CancelDelegate ceTemp;
                 do
                 {
                     ceTemp = cevCopy;
                     var ceNew = (CancelDelegate) Delegate.Remove(ceTemp, value);
-                    cevCopy = System.Threading.Interlocked.CompareExchange(ref ce, ceNew, ceTemp);
+                    cevCopy = System.Threading.Interlocked.CompareExchange(ref operationCancelled, ceNew, ceTemp);
                 } while ((object) cevCopy != (object) ceTemp);
             }
         }
 
         public delegate void cntStatusDelegate(Operation operation, int IncrementBy);
 
-        private cntStatusDelegate cf;
+        private cntStatusDelegate statusCount;
 
         /// <summary>
         /// Raised once with an increment of 1 when a row reaches a final status, passing which kind
@@ -73,24 +73,24 @@ namespace AzureExplorer
         {
             add
             {
-                var cfvCopy = cf;
+                var cfvCopy = statusCount;
                 cntStatusDelegate cfTemp;
                 do
                 {
                     cfTemp = cfvCopy;
                     var cfNew = (cntStatusDelegate) Delegate.Combine(cfTemp, value);
-                    cfvCopy = System.Threading.Interlocked.CompareExchange(ref cf, cfNew, cfTemp);
+                    cfvCopy = System.Threading.Interlocked.CompareExchange(ref statusCount, cfNew, cfTemp);
                 } while ((object) cfvCopy != (object) cfTemp);
             }
             remove
             {
-                var cfvCopy = cf;
+                var cfvCopy = statusCount;
                 cntStatusDelegate cfTemp;
                 do
                 {
                     cfTemp = cfvCopy;
                     var cfNew = (cntStatusDelegate) Delegate.Remove(cfTemp, value);
-                    cfvCopy = System.Threading.Interlocked.CompareExchange(ref cf, cfNew, cfTemp);
+                    cfvCopy = System.Threading.Interlocked.CompareExchange(ref statusCount, cfNew, cfTemp);
                 } while ((object) cfvCopy != (object) cfTemp);
             }
         }
@@ -108,9 +108,7 @@ namespace AzureExplorer
             {
                 // Items may only be touched on the thread that owns the list, so the clear is
                 // marshalled there with Invoke.
-                MethodInvoker CrosssThreadSafeMethod = delegate { lstStatastics.Items.Clear(); };
-
-                lstStatastics.Invoke(CrosssThreadSafeMethod);
+                lstStatistics.Invoke(new MethodInvoker(delegate { lstStatistics.Items.Clear(); }));
             }
             catch (Exception ex)
             {
@@ -131,9 +129,8 @@ namespace AzureExplorer
         {
             try
             {
-                Rectangle rectangle = new Rectangle();
-                ProgressBar teprogressbar = new ProgressBar();
-                rectangle = pListView.Items[ItemIndex].Bounds;
+                ProgressBar progressBar = new ProgressBar();
+                Rectangle rectangle = pListView.Items[ItemIndex].Bounds;
                 rectangle.Width = pListView.Columns[ColumnIndex].Width - 20;
                 if (ColumnIndex > 0)
                 {
@@ -141,16 +138,16 @@ namespace AzureExplorer
                     for (columnIndex = ColumnIndex - 1; columnIndex >= 0; columnIndex--)
                         rectangle.X = rectangle.X + pListView.Columns[columnIndex].Width;
                 }
-                teprogressbar.Style = ProgressBarStyle.Continuous;
-                teprogressbar.Parent = pListView;
-                teprogressbar.SetBounds(rectangle.X + 10, rectangle.Y, rectangle.Width, rectangle.Height - 2);
-                teprogressbar.Visible = true;
+                progressBar.Style = ProgressBarStyle.Continuous;
+                progressBar.Parent = pListView;
+                progressBar.SetBounds(rectangle.X + 10, rectangle.Y, rectangle.Width, rectangle.Height - 2);
+                progressBar.Visible = true;
                 // Both bounds must fit in an Int32, so a size past its range is counted in steps of
                 // (size / Int32.MaxValue + 1) bytes, the same steps UpdateStatus moves the bar by.
                 long step = maxvalue / int.MaxValue + 1;
-                teprogressbar.Minimum = Convert.ToInt32(minvalue / step);
-                teprogressbar.Maximum = Convert.ToInt32(maxvalue / step);
-                this.lstStatastics.AddEmbeddedControl(teprogressbar, ColumnIndex, ItemIndex);
+                progressBar.Minimum = Convert.ToInt32(minvalue / step);
+                progressBar.Maximum = Convert.ToInt32(maxvalue / step);
+                this.lstStatistics.AddEmbeddedControl(progressBar, ColumnIndex, ItemIndex);
             }
             catch (Exception ex)
             {
@@ -174,13 +171,13 @@ namespace AzureExplorer
         {
             try
             {
-                ListViewItem __LI = null;
+                ListViewItem existingItem = null;
                 if (Id != -1)
-                    lstStatastics.Invoke(new MethodInvoker(delegate { __LI = TaskPresent(Id); }));
+                    lstStatistics.Invoke(new MethodInvoker(delegate { existingItem = TaskPresent(Id); }));
 
-                if (__LI == null)
+                if (existingItem == null)
                 {
-                    lstStatastics.Invoke(new MethodInvoker(delegate
+                    lstStatistics.Invoke(new MethodInvoker(delegate
                                                  {
                                                      // The columns are Id, operation, source,
                                                      // destination, done size, total size, status (where
@@ -215,10 +212,10 @@ namespace AzureExplorer
                                                      // New rows go on top, so the index passed on is
                                                      // always 0.
                                                      ListViewItem _LI =
-                                                         lstStatastics.Items.Insert(0, _objItem);
+                                                         lstStatistics.Items.Insert(0, _objItem);
                                                      //for progressbar
-                                                     ListView_AddProgressBar(lstStatastics,
-                                                                             lstStatastics.Items.IndexOf(
+                                                     ListView_AddProgressBar(lstStatistics,
+                                                                             lstStatistics.Items.IndexOf(
                                                                                  _LI), 6,
                                                                              uploadedsize, totalsize,
                                                                              (Operation == "Download"));
@@ -230,16 +227,16 @@ namespace AzureExplorer
                 }
                 else
                 {
-                    lstStatastics.Invoke(new MethodInvoker(delegate
+                    lstStatistics.Invoke(new MethodInvoker(delegate
                                                  {
                                                      try
                                                      {
-                                                         __LI.SubItems[4].Text =
+                                                         existingItem.SubItems[4].Text =
                                                             string.Format("{0:0,0}", uploadedsize);
-                                                         __LI.SubItems[5].Text =
+                                                         existingItem.SubItems[5].Text =
                                                              string.Format("{0:0,0}",totalsize);
                                                          ProgressBar selectedprogressbar =
-                                                             lstStatastics.GetEmbeddedControl(__LI) as
+                                                             lstStatistics.GetEmbeddedControl(existingItem) as
                                                              ProgressBar;
                                                          //progressbar
                                                          selectedprogressbar.Value =
@@ -251,22 +248,22 @@ namespace AzureExplorer
                                                              Status == "Deleted")
                                                          {
                                                              if (Operation.Trim().ToLower().Equals("upload"))
-                                                                 cf(AzureExplorer.Operation.Upload, 1);
+                                                                 statusCount(AzureExplorer.Operation.Upload, 1);
                                                              else if (
                                                                  Operation.Trim().ToLower().Equals("download"))
-                                                                 cf(AzureExplorer.Operation.Download, 1);
+                                                                 statusCount(AzureExplorer.Operation.Download, 1);
                                                              else if (
                                                                  Operation.Trim().ToLower().Equals("delete"))
-                                                                 cf(AzureExplorer.Operation.Deleted, 1);
+                                                                 statusCount(AzureExplorer.Operation.Deleted, 1);
 
                                                              // Marking the row -1 hides it from TaskPresent and
                                                              // makes it eligible for OperationItemClear. Blanking
                                                              // the action cell stops the Cancel click and hover.
-                                                             __LI.SubItems[0].Text = (-1).ToString();
-                                                             __LI.SubItems[6].Text = Status;
-                                                             __LI.SubItems[7].Text = "";
+                                                             existingItem.SubItems[0].Text = (-1).ToString();
+                                                             existingItem.SubItems[6].Text = Status;
+                                                             existingItem.SubItems[7].Text = "";
                                                              //remove progressbar
-                                                             lstStatastics.RemoveEmbeddedControl(
+                                                             lstStatistics.RemoveEmbeddedControl(
                                                                  selectedprogressbar);
                                                          }
                                                      }
@@ -296,12 +293,10 @@ namespace AzureExplorer
         {
             try
             {
-                int _cTemp = 0;
-                foreach (ListViewItem _objItem in lstStatastics.Items)
+                foreach (ListViewItem _objItem in lstStatistics.Items)
                 {
                     if (_objItem.SubItems[0].Text == (Id.ToString()) && _objItem.SubItems[0].Text != "-1")
                         return _objItem;
-                    _cTemp++;
                 }
             }
             catch (Exception ex)
@@ -347,13 +342,13 @@ namespace AzureExplorer
         {
             try
             {
-                ListViewHitTestInfo objLVI;
-                objLVI = lstStatastics.HitTest(e.Location);
+                ListViewHitTestInfo hitInfo;
+                hitInfo = lstStatistics.HitTest(e.Location);
                 // Trimmed because the cell text is padded. Column 0 text, the Id, is what
                 // subscribers receive.
-                if (objLVI.SubItem.Text.Trim() == "Cancel")
+                if (hitInfo.SubItem.Text.Trim() == "Cancel")
                 {
-                    ce(objLVI.Item.Text);
+                    operationCancelled(hitInfo.Item.Text);
                 }
             }
             catch (Exception)
@@ -368,9 +363,9 @@ namespace AzureExplorer
         {
             try
             {
-                foreach (ListViewItem _objItem in lstStatastics.Items)
+                foreach (ListViewItem _objItem in lstStatistics.Items)
                 {
-                    ce(_objItem.Text);
+                    operationCancelled(_objItem.Text);
                 }
             }
             catch (Exception ex)
@@ -384,12 +379,12 @@ namespace AzureExplorer
         public void OperationItemClear()
         {
             // A copy is walked: Mono enumerates Items live, so removing from it skipped every other row.
-            foreach (ListViewItem _objItem in new System.Collections.ArrayList(lstStatastics.Items))
+            foreach (ListViewItem _objItem in new System.Collections.ArrayList(lstStatistics.Items))
             {
                 // Only rows already ended by UpdateStatus carry "-1". Running transfers stay.
                 if (_objItem.SubItems[0].Text == "-1")
                 {
-                    lstStatastics.Items.Remove(_objItem);
+                    lstStatistics.Items.Remove(_objItem);
                 }
             }
         }
@@ -405,7 +400,7 @@ namespace AzureExplorer
         {
             if (e.ColumnIndex == 0)
                 e.Cancel = true;
-            e.NewWidth = lstStatastics.Columns[e.ColumnIndex].Width;
+            e.NewWidth = lstStatistics.Columns[e.ColumnIndex].Width;
         }
 
         /// <summary>
@@ -438,7 +433,7 @@ namespace AzureExplorer
             this.components = new Container();
             ComponentResourceManager resources = new ComponentResourceManager(typeof(Statusmonitor));
             this.imageList1 = new ImageList(this.components);
-            this.lstStatastics = new ListViewEx();
+            this.lstStatistics = new ListViewEx();
             this.chId = new ColumnHeader();
             this.chOperation = new ColumnHeader();
             this.chSource = new ColumnHeader();
@@ -457,11 +452,11 @@ namespace AzureExplorer
             this.imageList1.Images.SetKeyName(1, "download-arrow.png");
             this.imageList1.Images.SetKeyName(2, "DeleteRed.png");
             // 
-            // lstStatastics
+            // lstStatistics
             // 
-            this.lstStatastics.BackColor = SystemColors.Window;
-            this.lstStatastics.BackgroundImageTiled = true;
-            this.lstStatastics.Columns.AddRange(new ColumnHeader[]
+            this.lstStatistics.BackColor = SystemColors.Window;
+            this.lstStatistics.BackgroundImageTiled = true;
+            this.lstStatistics.Columns.AddRange(new ColumnHeader[]
                                                     {
                                                         this.chId,
                                                         this.chOperation,
@@ -472,24 +467,24 @@ namespace AzureExplorer
                                                         this.chStatus,
                                                         this.chAction
                                                     });
-            this.lstStatastics.Dock = DockStyle.Fill;
-            this.lstStatastics.Font = new Font("Calibri", 9F, FontStyle.Regular, GraphicsUnit.Point, ((byte)(0)));
-            this.lstStatastics.FullRowSelect = true;
-            this.lstStatastics.GridLines = true;
-            this.lstStatastics.HeaderStyle = ColumnHeaderStyle.Nonclickable;
-            this.lstStatastics.HideSelection = false;
-            this.lstStatastics.HoverSelection = true;
-            this.lstStatastics.LargeImageList = this.imageList1;
-            this.lstStatastics.Location = new Point(0, 0);
-            this.lstStatastics.Name = "lstStatastics";
-            this.lstStatastics.Size = new Size(1167, 141);
-            this.lstStatastics.SmallImageList = this.imageList1;
-            this.lstStatastics.TabIndex = 0;
-            this.lstStatastics.UseCompatibleStateImageBehavior = false;
-            this.lstStatastics.View = View.Details;
-            this.lstStatastics.ColumnWidthChanging += new ColumnWidthChangingEventHandler(this.lstStatastics_ColumnWidthChanging);
-            this.lstStatastics.MouseDown += new MouseEventHandler(this.lstStat_MouseDown);
-            this.lstStatastics.MouseMove += new MouseEventHandler(this.lstStatastics_MouseMove);
+            this.lstStatistics.Dock = DockStyle.Fill;
+            this.lstStatistics.Font = new Font("Calibri", 9F, FontStyle.Regular, GraphicsUnit.Point, ((byte)(0)));
+            this.lstStatistics.FullRowSelect = true;
+            this.lstStatistics.GridLines = true;
+            this.lstStatistics.HeaderStyle = ColumnHeaderStyle.Nonclickable;
+            this.lstStatistics.HideSelection = false;
+            this.lstStatistics.HoverSelection = true;
+            this.lstStatistics.LargeImageList = this.imageList1;
+            this.lstStatistics.Location = new Point(0, 0);
+            this.lstStatistics.Name = "lstStatistics";
+            this.lstStatistics.Size = new Size(1167, 141);
+            this.lstStatistics.SmallImageList = this.imageList1;
+            this.lstStatistics.TabIndex = 0;
+            this.lstStatistics.UseCompatibleStateImageBehavior = false;
+            this.lstStatistics.View = View.Details;
+            this.lstStatistics.ColumnWidthChanging += new ColumnWidthChangingEventHandler(this.lstStatastics_ColumnWidthChanging);
+            this.lstStatistics.MouseDown += new MouseEventHandler(this.lstStat_MouseDown);
+            this.lstStatistics.MouseMove += new MouseEventHandler(this.lstStatastics_MouseMove);
             // 
             // chId
             // 
@@ -543,7 +538,7 @@ namespace AzureExplorer
             this.BackColor = Color.White;
             this.BackgroundImage = global::AzureExplorer.Properties.Resources._31;
             this.BackgroundImageLayout = ImageLayout.Stretch;
-            this.Controls.Add(this.lstStatastics);
+            this.Controls.Add(this.lstStatistics);
             this.Name = "Statusmonitor";
             this.Size = new Size(1167, 141);
             this.ResumeLayout(false);

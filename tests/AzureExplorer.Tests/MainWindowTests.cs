@@ -136,7 +136,7 @@ namespace AzureExplorer.Tests
             using (var m = Open("Blob"))
             {
                 var monitor = F<Statusmonitor>(m, "statusMonitor");
-                var count = (Delegate)typeof(Statusmonitor).GetField("cf", Any).GetValue(monitor);
+                var count = (Delegate)typeof(Statusmonitor).GetField("statusCount", Any).GetValue(monitor);
                 count.DynamicInvoke(Operation.Upload, 2);
                 count.DynamicInvoke(Operation.Deleted, 1);
                 Assert.Equal("2", F<ToolStripStatusLabel>(m, "lblTotUploads").Text);

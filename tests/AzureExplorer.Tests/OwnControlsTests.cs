@@ -68,7 +68,7 @@ namespace AzureExplorer.Tests
                 form.Show();
                 List<Operation> counted = new List<Operation>();
                 monitor.StatusCount += (operation, by) => counted.Add(operation);
-                ListViewEx list = (ListViewEx)Member(monitor, "lstStatastics");
+                ListViewEx list = (ListViewEx)Member(monitor, "lstStatistics");
 
                 monitor.UpdateStatus(1, "Upload", "a.txt", "c/a.txt", 1000, 0, "Uploading");
                 monitor.UpdateStatus(1, "Upload", "a.txt", "c/a.txt", 1000, 400, "Uploading");
