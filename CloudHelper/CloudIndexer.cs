@@ -28,12 +28,12 @@ namespace CloudHelper
             set { CloudIndexer.account = value; }
         }
 
-        private static bool operation;
+        private static bool operationInProgress;
 
         public static bool OperationInProgress
         {
-            get { return operation; }
-            set { operation = value; }
+            get { return operationInProgress; }
+            set { operationInProgress = value; }
         }
 
         /// <summary>
@@ -172,10 +172,10 @@ namespace CloudHelper
                 {
                     OperationInProgress = true;
                     SearchFiles objSearch_File = new SearchFiles();
-                    string indexLocaton = APP_DATA_PATH+"\\" + AccountName + "_Index";
+                    string indexLocation = APP_DATA_PATH+"\\" + AccountName + "_Index";
                     try
                     {
-                        objSearch_File.IndexLocation = indexLocaton;
+                        objSearch_File.IndexLocation = indexLocation;
                         // At most 10 hits are requested per search.
                         objSearch_File.NumHitsRequested = 10;
                         objSearch_File.SearchFor = searchCriteria;

@@ -98,15 +98,15 @@ namespace CloudHelper
             }
             else
             {
-                XmlDocument doc4 = new XmlDocument();
+                XmlDocument doc = new XmlDocument();
                 // A null resolver stops Load from fetching external DTDs or entities.
-                doc4.XmlResolver = null;
-                doc4.Load(new StringReader(File.ReadAllText(FULL_FILE_PATH)));
+                doc.XmlResolver = null;
+                doc.Load(new StringReader(File.ReadAllText(FULL_FILE_PATH)));
 
                 XmlNode deleteNode = null;
                 // Only the first Account with a matching Name is removed, so any duplicates stay.
                 // A null name matches an empty Name.
-                foreach (XmlNode accountNode in doc4.SelectNodes("/Accounts/Account"))
+                foreach (XmlNode accountNode in doc.SelectNodes("/Accounts/Account"))
                 {
                     XmlNode nameNode = accountNode.SelectSingleNode("Name");
                     if (nameNode != null && nameNode.InnerText == (DisplayName ?? string.Empty))
@@ -119,7 +119,7 @@ namespace CloudHelper
                     deleteNode.ParentNode.RemoveChild(deleteNode);
                 // The file is rewritten even when nothing matched, and true is returned either
                 // way.
-                doc4.Save(FULL_FILE_PATH);
+                doc.Save(FULL_FILE_PATH);
                 return true;
             }
         }
@@ -151,53 +151,53 @@ namespace CloudHelper
 
            // There is no check for an existing Name, so saving the same account twice adds a
            // second entry.
-           XmlElement xe1 = doc.CreateElement("Account");
-           XmlElement xe2 = doc.CreateElement("Name");
+           XmlElement xeAccount = doc.CreateElement("Account");
+           XmlElement xeName = doc.CreateElement("Name");
 
-           XmlText txt = doc.CreateTextNode(XMLEntity.DisplayName);
-           xe2.AppendChild(txt);
-           xe1.AppendChild(xe2);
-           // The later AppendChild calls on xe1 move the node to the end, where it already is, so
+           XmlText txtName = doc.CreateTextNode(XMLEntity.DisplayName);
+           xeName.AppendChild(txtName);
+           xeAccount.AppendChild(xeName);
+           // The later AppendChild calls on xeAccount move the node to the end, where it already is, so
            // it stays a single child.
-           doc.DocumentElement.AppendChild(xe1);
+           doc.DocumentElement.AppendChild(xeAccount);
 
            XmlElement xeProvider = doc.CreateElement("Provider");
 
            XmlText txtProvider = doc.CreateTextNode(XMLEntity.ProviderName);
            xeProvider.AppendChild(txtProvider);
-           xe1.AppendChild(xeProvider);
-           doc.DocumentElement.AppendChild(xe1);
+           xeAccount.AppendChild(xeProvider);
+           doc.DocumentElement.AppendChild(xeAccount);
 
 
-           XmlElement xe3 = doc.CreateElement("cloudAccount");
-           XmlText txt1 = doc.CreateTextNode(XMLEntity.AccountName);
+           XmlElement xeAccountName = doc.CreateElement("cloudAccount");
+           XmlText txtAccountName = doc.CreateTextNode(XMLEntity.AccountName);
 
-           xe3.AppendChild(txt1);
-           xe1.AppendChild(xe3);
-           doc.DocumentElement.AppendChild(xe1);
+           xeAccountName.AppendChild(txtAccountName);
+           xeAccount.AppendChild(xeAccountName);
+           doc.DocumentElement.AppendChild(xeAccount);
 
 
-           XmlElement xe4 = doc.CreateElement("SharedKey");
+           XmlElement xeSharedKey = doc.CreateElement("SharedKey");
            // Only the key is encrypted; every other field is stored as plain text.
-           XmlText txt2 = doc.CreateTextNode(CloudEncryption.Encrypt(XMLEntity.AccountKey));
+           XmlText txtSharedKey = doc.CreateTextNode(CloudEncryption.Encrypt(XMLEntity.AccountKey));
 
-           xe4.AppendChild(txt2);
-           xe1.AppendChild(xe4);
-           doc.DocumentElement.AppendChild(xe1);
+           xeSharedKey.AppendChild(txtSharedKey);
+           xeAccount.AppendChild(xeSharedKey);
+           doc.DocumentElement.AppendChild(xeAccount);
 
-           XmlElement xe5 = doc.CreateElement("SSL");
-           XmlText txt3 = doc.CreateTextNode(XMLEntity.SSL);
+           XmlElement xeSSL = doc.CreateElement("SSL");
+           XmlText txtSSL = doc.CreateTextNode(XMLEntity.SSL);
 
-           xe5.AppendChild(txt3);
-           xe1.AppendChild(xe5);
-           doc.DocumentElement.AppendChild(xe1);
+           xeSSL.AppendChild(txtSSL);
+           xeAccount.AppendChild(xeSSL);
+           doc.DocumentElement.AppendChild(xeAccount);
 
-           XmlElement xe6 = doc.CreateElement("Dev");
-           XmlText txt4 = doc.CreateTextNode(XMLEntity.Dev);
+           XmlElement xeDev = doc.CreateElement("Dev");
+           XmlText txtDev = doc.CreateTextNode(XMLEntity.Dev);
 
-           xe6.AppendChild(txt4);
-           xe1.AppendChild(xe6);
-           doc.DocumentElement.AppendChild(xe1);
+           xeDev.AppendChild(txtDev);
+           xeAccount.AppendChild(xeDev);
+           doc.DocumentElement.AppendChild(xeAccount);
            doc.Save(FULL_FILE_PATH);
            return true;
        }

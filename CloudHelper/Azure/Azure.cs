@@ -88,8 +88,7 @@ namespace CloudHelper.Azure
                 filename = targetdir + "\\" + Path.GetFileName(from);
 
             CloudBlobContainer blobContainer = blobClient.GetContainerReference(to);
-            bool retValue = blobContainer.GetDirectoryReference(filename).ListBlobs().Count() > 0 ? true : false;
-            return retValue;
+            return blobContainer.GetDirectoryReference(filename).ListBlobs().Count() > 0;
         }
         /// <summary>
         /// Checks if the Blob Exists
@@ -326,27 +325,26 @@ namespace CloudHelper.Azure
         {
             BlobRequestOptions reqOptions = new BlobRequestOptions();
             reqOptions.DeleteSnapshotsOption = DeleteSnapshotsOption.IncludeSnapshots;
-            string BlobURI = URI;
             blobClient.Timeout = new TimeSpan(1, 0, 0);
             if (type == "CloudBlob")
             {
-                CloudBlob blob = container.GetBlobReference(BlobURI);
+                CloudBlob blob = container.GetBlobReference(URI);
                 blob.FetchAttributes();
                 long length = blob.Properties.Length;
                 if(showStatus)
                     UploadStatus(Task.CurrentId.Value, "Delete", blob.Uri.AbsoluteUri, "", length, length, "Deleting");
-                bool bRet = blob.DeleteIfExists(reqOptions);
+                blob.DeleteIfExists(reqOptions);
                 if(showStatus)
                     UploadStatus(Task.CurrentId.Value, "Delete", blob.Uri.AbsoluteUri, "", length, length, "Deleted");
             }
             else if (type == "CloudBlockBlob")
             {
-                CloudBlockBlob blob = container.GetBlockBlobReference(BlobURI);
+                CloudBlockBlob blob = container.GetBlockBlobReference(URI);
                 blob.FetchAttributes();
                 long length = blob.Properties.Length;
                 if(showStatus)
                     UploadStatus(Task.CurrentId.Value, "Delete", blob.Uri.AbsoluteUri, "", length, length, "Deleting");
-                bool bRet = blob.DeleteIfExists(reqOptions);
+                blob.DeleteIfExists(reqOptions);
                 if(showStatus)
                     UploadStatus(Task.CurrentId.Value, "Delete", blob.Uri.AbsoluteUri, "", length, length, "Deleted");
             }
@@ -377,10 +375,10 @@ namespace CloudHelper.Azure
             }
             return lstCloudItems;
         }
-        private List<CloudEntity> GetAllCloudItems(List<CloudEntity> lstCloudItems, CloudBlobDirectory blobContainer)
+        private List<CloudEntity> GetAllCloudItems(List<CloudEntity> lstCloudItems, CloudBlobDirectory blobDirectory)
         {
 
-            foreach (IListBlobItem item in blobContainer.ListBlobs())
+            foreach (IListBlobItem item in blobDirectory.ListBlobs())
             {
                 if (item.GetType().Name == "CloudBlockBlob")
                 {
@@ -536,39 +534,38 @@ namespace CloudHelper.Azure
             else
                 tmpFileName = destFile;
 
-            using (FileStream reader = System.IO.File.Create(tmpFileName))
+            using (FileStream writer = System.IO.File.Create(tmpFileName))
             {
                 long length = blob.Properties.Length;
-                UploadStatus(SeqId, "Download", blob.Uri.AbsoluteUri, destFile, reader.Length, length, "In Progress");
+                UploadStatus(SeqId, "Download", blob.Uri.AbsoluteUri, destFile, writer.Length, length, "In Progress");
                 byte[] blobByte = new byte[128 * 1024];
 
-                using (BlobStream writer = blob.OpenRead())
+                using (BlobStream reader = blob.OpenRead())
                 {
                     while (true)
                     {
                         if (uploadTokenSource[SeqId].IsCancellationRequested)
                         {
-                            writer.Abort();
-                            UploadStatus(SeqId, "Download", blob.Uri.AbsoluteUri, destFile, reader.Length, length, "Cancelled");
+                            reader.Abort();
+                            UploadStatus(SeqId, "Download", blob.Uri.AbsoluteUri, destFile, writer.Length, length, "Cancelled");
                             return;
                         }
-                        int count = -1;
-                        count = writer.Read(blobByte, 0, blobByte.Length);
+                        int count = reader.Read(blobByte, 0, blobByte.Length);
                         if (count > 0)
                         {
-                            UploadStatus(SeqId, "Download", blob.Uri.AbsoluteUri, destFile, reader.Length, length, "In Progress");
-                            reader.Write(blobByte, 0, count);
+                            UploadStatus(SeqId, "Download", blob.Uri.AbsoluteUri, destFile, writer.Length, length, "In Progress");
+                            writer.Write(blobByte, 0, count);
                         }
                         else
                         {
                             break;
                         }
                     }
-                    writer.Close();
-                    UploadStatus(SeqId, "Download", blob.Uri.AbsoluteUri, destFile, reader.Length, length, "Complete");
+                    reader.Close();
+                    UploadStatus(SeqId, "Download", blob.Uri.AbsoluteUri, destFile, writer.Length, length, "Complete");
 
                 }
-                reader.Close();
+                writer.Close();
 
             }
             if (blobEncryption)
@@ -592,40 +589,39 @@ namespace CloudHelper.Azure
             else
                 tmpFileName = destFile;
 
-            using (FileStream reader = System.IO.File.Create(tmpFileName))
+            using (FileStream writer = System.IO.File.Create(tmpFileName))
             {
 
                 long length = blob.Properties.Length;
-                UploadStatus(SeqId, "Download", blob.Uri.AbsoluteUri, destFile, reader.Length, length, "In Progress");
+                UploadStatus(SeqId, "Download", blob.Uri.AbsoluteUri, destFile, writer.Length, length, "In Progress");
                 byte[] blobByte = new byte[128 * 1024];
 
-                using (BlobStream writer = blob.OpenRead())
+                using (BlobStream reader = blob.OpenRead())
                 {
                     while (true)
                     {
                         if (uploadTokenSource[SeqId].IsCancellationRequested)
                         {
-                            writer.Abort();
-                            UploadStatus(SeqId, "Download", blob.Uri.AbsoluteUri, destFile, reader.Length, length, "Cancelled");
+                            reader.Abort();
+                            UploadStatus(SeqId, "Download", blob.Uri.AbsoluteUri, destFile, writer.Length, length, "Cancelled");
                             return;
                         }
-                        int count = -1;
-                        count = writer.Read(blobByte, 0, blobByte.Length);
+                        int count = reader.Read(blobByte, 0, blobByte.Length);
                         if (count > 0)
                         {
-                            UploadStatus(SeqId, "Download", blob.Uri.AbsoluteUri, destFile, reader.Length, length, "In Progress");
-                            reader.Write(blobByte, 0, count);
+                            UploadStatus(SeqId, "Download", blob.Uri.AbsoluteUri, destFile, writer.Length, length, "In Progress");
+                            writer.Write(blobByte, 0, count);
                         }
                         else
                         {
-                            UploadStatus(SeqId, "Download", blob.Uri.AbsoluteUri, destFile, reader.Length, length, "Complete");
+                            UploadStatus(SeqId, "Download", blob.Uri.AbsoluteUri, destFile, writer.Length, length, "Complete");
                             break;
                         }
                     }
 
-                    writer.Close();
+                    reader.Close();
                 }
-                reader.Close();
+                writer.Close();
             }
             if (blobEncryption)
             {
@@ -635,7 +631,7 @@ namespace CloudHelper.Azure
         }
         private void UploadBlobStream(int SeqId, CloudBlob blob, string sourceFile, bool Encrypt, bool Compress)
         {
-            int iCounter = 0; 
+            int uploadedBytes = 0; 
             using (FileStream reader = System.IO.File.OpenRead(sourceFile))
             {
                 byte[] blobByte = new byte[128 * 1024];
@@ -655,7 +651,7 @@ namespace CloudHelper.Azure
                         if (uploadTokenSource[SeqId].IsCancellationRequested)
                         {
                             writer.Abort();
-                            UploadStatus(SeqId, "Upload", sourceFile, blob.Uri.AbsoluteUri, iCounter, reader.Length, "Cancelled");
+                            UploadStatus(SeqId, "Upload", sourceFile, blob.Uri.AbsoluteUri, uploadedBytes, reader.Length, "Cancelled");
                             var opts = new BlobRequestOptions();
                             opts.DeleteSnapshotsOption = DeleteSnapshotsOption.IncludeSnapshots;
                             blob.DeleteIfExists(opts);
@@ -666,7 +662,7 @@ namespace CloudHelper.Azure
                         {
                             break;
                         }
-                        iCounter = iCounter + count;
+                        uploadedBytes = uploadedBytes + count;
                         if (Compress)
                         {
                             gzStream.Write(blobByte, 0, count);
@@ -680,7 +676,7 @@ namespace CloudHelper.Azure
                         {
                             writer.Write(blobByte, 0, count);
                         }
-                        UploadStatus(SeqId, "Upload", sourceFile, blob.Uri.AbsoluteUri, iCounter, reader.Length, "In Progress");
+                        UploadStatus(SeqId, "Upload", sourceFile, blob.Uri.AbsoluteUri, uploadedBytes, reader.Length, "In Progress");
                     }
                     if (Compress)
                     {
@@ -694,7 +690,7 @@ namespace CloudHelper.Azure
                     }
 
                 }
-                UploadStatus(SeqId, "Upload", sourceFile, blob.Uri.AbsoluteUri, iCounter, reader.Length, "Complete");
+                UploadStatus(SeqId, "Upload", sourceFile, blob.Uri.AbsoluteUri, uploadedBytes, reader.Length, "Complete");
             }
         }
     }

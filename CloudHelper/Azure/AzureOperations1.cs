@@ -148,12 +148,12 @@ namespace CloudHelper.Azure
             }
         }
         /// <summary>
-        /// Downnload the Selected File from Azure Cloud Storage to Local Storage
+        /// Download the Selected File from Azure Cloud Storage to Local Storage
         /// </summary>
         /// <param name="ThreadId">Internal thread id</param>
         /// <param name="blob">Cloud blob path</param>
         /// <param name="sourceFile">Local file path</param>
-        private void DownnloadBlobStream(int ThreadId,CloudBlob blob, string sourceFile)
+        private void DownloadBlobStream(int ThreadId,CloudBlob blob, string sourceFile)
         {
         }
 

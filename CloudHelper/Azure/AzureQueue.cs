@@ -34,9 +34,7 @@ namespace CloudHelper.Azure
         //Return the list of queues in the Clound
         public List<CloudQueue> LoadQueues()
         {
-            List<CloudQueue> cqueues = new List<CloudQueue>(queueClient.ListQueues());
-
-            return cqueues;
+            return new List<CloudQueue>(queueClient.ListQueues());
 
         }
 

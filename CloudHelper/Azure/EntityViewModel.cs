@@ -53,14 +53,14 @@ namespace CloudHelper.Azure
                     // the same columns.
                     if (ColumnNames != null)
                     {
-                        foreach (Column key in ColumnNames)
+                        foreach (Column column in ColumnNames)
                         {
                             bool isCol = false;
                             // This is a linear search, so the cost grows with columns times
                             // properties.
-                            foreach (Property keyValuePair in properties)
+                            foreach (Property property in properties)
                             {
-                                if (keyValuePair.PropertyName == key.Name)
+                                if (property.PropertyName == column.Name)
                                 {
                                     isCol = true;
                                     break;
@@ -68,7 +68,7 @@ namespace CloudHelper.Azure
                             }
                             if (!isCol)
                             {
-                                properties.Add(new Property(key.Name, key.Type,"null"));
+                                properties.Add(new Property(column.Name, column.Type,"null"));
                             }
 
                         }
