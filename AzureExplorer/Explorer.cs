@@ -57,26 +57,26 @@ namespace AzureExplorer
             iconManager.AddFolder(iconManager.IconsSizeAllSupported);
             iconManager.AddComputerDrives(iconManager.IconsSizeAllSupported);
 
-            fileExplorerList.SmallImageList = iconManager.IImageList[IconReader.IconSize.Small];
-            fileExplorerList.LargeImageList = iconManager.IImageList[IconReader.IconSize.Large];
+            fileExplorerList.SmallImageList = iconManager.ImageLists[IconReader.IconSize.Small];
+            fileExplorerList.LargeImageList = iconManager.ImageLists[IconReader.IconSize.Large];
 
             // CreateGoUpFolder refers to this image by key, so each image list the view can use
             // needs an entry under ":Up-icon:".
-            iconManager.IImageList[IconReader.IconSize.Small].Images.Add(":Up-icon:", AzureExplorer.Properties.Resources.Up_icon16x16);
-            iconManager.IImageList[IconReader.IconSize.Large].Images.Add(":Up-icon:", AzureExplorer.Properties.Resources.Up_icon16x16);
+            iconManager.ImageLists[IconReader.IconSize.Small].Images.Add(":Up-icon:", AzureExplorer.Properties.Resources.Up_icon16x16);
+            iconManager.ImageLists[IconReader.IconSize.Large].Images.Add(":Up-icon:", AzureExplorer.Properties.Resources.Up_icon16x16);
          
             // "ExtraLarge" must be appended before "Jumbo", because the view style handler maps
             // combo index 5 and 6 by that order.
             if (Utils.IsXpOrAbove())
             {
                 tsDropDownListViewStyle.Items.Add("ExtraLarge");
-                iconManager.IImageList[IconReader.IconSize.ExtraLarge].Images.Add(":Up-icon:", AzureExplorer.Properties.Resources.Up_icon16x16);
+                iconManager.ImageLists[IconReader.IconSize.ExtraLarge].Images.Add(":Up-icon:", AzureExplorer.Properties.Resources.Up_icon16x16);
             }
 
             if (Utils.IsVistaOrAbove())
             {
                 tsDropDownListViewStyle.Items.Add("Jumbo");
-                iconManager.IImageList[IconReader.IconSize.Jumbo].Images.Add(":Up-icon:", AzureExplorer.Properties.Resources.Up_icon16x16);
+                iconManager.ImageLists[IconReader.IconSize.Jumbo].Images.Add(":Up-icon:", AzureExplorer.Properties.Resources.Up_icon16x16);
             }
 
             ShowMyComputer();
@@ -306,17 +306,17 @@ namespace AzureExplorer
                 {
                     case 5:
                         #pragma warning disable 618,612
-                        fileExplorerList.LargeImageList = iconManager.IImageList[IconReader.IconSize.ExtraLarge];
+                        fileExplorerList.LargeImageList = iconManager.ImageLists[IconReader.IconSize.ExtraLarge];
                         break;
                     case 6:
-                        fileExplorerList.LargeImageList = iconManager.IImageList[IconReader.IconSize.Jumbo];
+                        fileExplorerList.LargeImageList = iconManager.ImageLists[IconReader.IconSize.Jumbo];
                         break;
                 }
                 fileExplorerList.View = View.LargeIcon;
             }
             else
             {
-                fileExplorerList.LargeImageList = iconManager.IImageList[IconReader.IconSize.Large];
+                fileExplorerList.LargeImageList = iconManager.ImageLists[IconReader.IconSize.Large];
                 // Indexes 0 to 4 cast directly to View, see OnLoad.
                 fileExplorerList.View = (View)tsDropDownListViewStyle.SelectedIndex;
             }

@@ -27,7 +27,7 @@ namespace AzureExplorer
         /// </summary>
         static readonly string[] driveTypeNames = { "Drive", "Drive", "Removable Disk", "Local Disk", "Network Drive", "CD Drive", "RAM Disk" };
 
-        public Dictionary<IconReader.IconSize, ImageList> IImageList = new Dictionary<IconReader.IconSize, ImageList>();
+        public Dictionary<IconReader.IconSize, ImageList> ImageLists = new Dictionary<IconReader.IconSize, ImageList>();
         /// <summary>
         /// Entries by key: a drive by its root, the folder by ":FOLDERCLOSED:", a file type by its
         /// lower-case extension ("" for none).
@@ -57,7 +57,7 @@ namespace AzureExplorer
                 ImageList list = new ImageList();
                 list.ColorDepth = alphaChannel ? ColorDepth.Depth32Bit : ColorDepth.Depth24Bit;
                 list.ImageSize = new Size(pixels, pixels);
-                IImageList[size] = list;
+                ImageLists[size] = list;
             }
         }
 
@@ -96,7 +96,7 @@ namespace AzureExplorer
             IconProperties iprop = new IconProperties();
             foreach (IconReader.IconSize size in sizes)
             {
-                ImageList list = IImageList[size];
+                ImageList list = ImageLists[size];
                 list.Images.Add(key, getIcon(size));
                 iprop.IconsIndex[size] = list.Images.Count - 1;
                 iprop.IconsInfo[size] = new IconReader.IconInfo { szDisplayName = displayName, szTypeName = typeName };

@@ -242,23 +242,23 @@ namespace AzureExplorer
             iconManager = new IconManager(true, true, true, true, true);
             // "Container" goes only into the small list, so containers drawn in large-icon view
             // have no matching image.
-            iconManager.IImageList[IconReader.IconSize.Small].Images.Add("Container", Properties.Resources.box);
+            iconManager.ImageLists[IconReader.IconSize.Small].Images.Add("Container", Properties.Resources.box);
             iconManager.AddFolder(iconManager.IconsSizeAllSupported);
             iconManager.AddComputerDrives(iconManager.IconsSizeAllSupported);
 
-            lstCloud.SmallImageList = iconManager.IImageList[IconReader.IconSize.Small];
-            lstCloud.LargeImageList = iconManager.IImageList[IconReader.IconSize.Large];
+            lstCloud.SmallImageList = iconManager.ImageLists[IconReader.IconSize.Small];
+            lstCloud.LargeImageList = iconManager.ImageLists[IconReader.IconSize.Large];
 
-            lstSearch.SmallImageList = iconManager.IImageList[IconReader.IconSize.Small];
-            lstSearch.LargeImageList = iconManager.IImageList[IconReader.IconSize.Large];
+            lstSearch.SmallImageList = iconManager.ImageLists[IconReader.IconSize.Small];
+            lstSearch.LargeImageList = iconManager.ImageLists[IconReader.IconSize.Large];
 
             // The 16x16 image is added to the large list as well, so both lists hold this key.
-            iconManager.IImageList[IconReader.IconSize.Small].Images.Add(":Up-icon:", Properties.Resources.Up_icon16x16);
-            iconManager.IImageList[IconReader.IconSize.Large].Images.Add(":Up-icon:", Properties.Resources.Up_icon16x16);
+            iconManager.ImageLists[IconReader.IconSize.Small].Images.Add(":Up-icon:", Properties.Resources.Up_icon16x16);
+            iconManager.ImageLists[IconReader.IconSize.Large].Images.Add(":Up-icon:", Properties.Resources.Up_icon16x16);
 
             // initItem is drawn with this key once Main_Load sets its ImageKey.
-            iconManager.IImageList[IconReader.IconSize.Small].Images.Add("retrivedata", Properties.Resources._25_1);
-            iconManager.IImageList[IconReader.IconSize.Large].Images.Add("retrivedata", Properties.Resources._25_1);
+            iconManager.ImageLists[IconReader.IconSize.Small].Images.Add("retrivedata", Properties.Resources._25_1);
+            iconManager.ImageLists[IconReader.IconSize.Large].Images.Add("retrivedata", Properties.Resources._25_1);
         }
         #endregion formLoadmethods
 
