@@ -68,9 +68,6 @@ namespace AzureExplorer
 
                         Thread.Sleep(1000);
 
-                        // Load all the items
-                        lstEntity.BeginUpdate();
-
                         // The grid gets one extra column per property of the widest entity;
                         // entities with 2 and 5 properties give columns "0" to "4", eight columns
                         // in all with the three key columns.

@@ -248,9 +248,8 @@ namespace AzureExplorer
                     // thread. The form stops responding for one second while the placeholder row
                     // stays on screen.
                     Thread.Sleep(1000);
-                    // The BeginUpdate here is paired with the EndUpdate in inv2. Between them, the
-                    // list does not repaint while rows are added.
-                    lstQueue.BeginUpdate();
+                    // As in LoadContainers, the list is not frozen with BeginUpdate while rows
+                    // arrive one Invoke at a time: Mono fails on a mouse move over them before EndUpdate.
                 };
                 lstQueue.Invoke(inv);
                 // This network call sits outside any Invoke, so the UI thread is free while the
@@ -589,7 +588,6 @@ namespace AzureExplorer
                     lstQMsg.Update();
                     lstQMsg.Refresh();
                     Thread.Sleep(1000);
-                    lstQMsg.BeginUpdate();
                 };
                 lstQMsg.Invoke(inv);
                 MethodInvoker inv1 = delegate
@@ -780,7 +778,6 @@ namespace AzureExplorer
                     lstTable.Update();
                     lstTable.Refresh();
                     Thread.Sleep(1000);
-                    lstTable.BeginUpdate();
                 };
                 lstTable.Invoke(inv1);
                 var cloudTables = tableProvider.LoadTables();
