@@ -249,7 +249,8 @@ namespace AzureExplorer
                     // stays on screen.
                     Thread.Sleep(1000);
                     // As in LoadContainers, the list is not frozen with BeginUpdate while rows
-                    // arrive one Invoke at a time: Mono fails on a mouse move over them before EndUpdate.
+                    // arrive one Invoke at a time: under Mono, a mouse move over rows added to a
+                    // frozen list hit-tests past its last layout and ends the program.
                 };
                 lstQueue.Invoke(inv);
                 // This network call sits outside any Invoke, so the UI thread is free while the
